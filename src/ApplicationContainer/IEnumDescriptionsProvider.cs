@@ -1,0 +1,10 @@
+using System.Collections.Generic;
+using solbeBex.Client.Presentation.AuthorizeService;
+
+namespace solbeBex.Client.Presentation.ApplicationContainer
+{
+    public interface IEnumDescriptionsProvider
+    {
+        IEnumerable<EnumDescription> GetEnumDescriptions();
+    }   
+}

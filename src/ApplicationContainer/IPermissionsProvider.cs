@@ -1,0 +1,7 @@
+namespace solbeBex.Client.Presentation.ApplicationContainer
+{
+    public interface IPermissionsProvider
+    {
+        int[] GetPermissionSet();
+    }
+}

@@ -1,0 +1,77 @@
+using System;
+using System.Windows;
+using System.Windows.Controls;
+using System.Windows.Controls.Primitives;
+using System.Windows.Input;
+using solbeBex.Client.Presentation;
+using System.Windows.Browser;
+using solbeBex.Client.Presentation.jBinding;
+using solbeBex.Client.Utility;
+
+namespace solbeBex.Client.Presentation.Common
+{
+    public static class SLWPFSelector
+    {
+        /// <summary>
+        /// Placed into the assembly name in CompileResourceString; while it is empty the name stays
+        /// unchanged.
+        /// </summary>
+        private const string DirtyHack = "";
+
+        public static ResourceDictionary LoadVisualResource()
+        {
+            return new ResourceDictionary()
+                       {
+                           Source = new Uri("/solbeBex.Client.Presentation;component/DefaultSLVisualStyle.xaml", UriKind.Relative)
+                       };
+        }
+
+        /// <summary>
+        /// The control argument is not used; the result is whatever element holds focus, or null
+        /// when that is not a FrameworkElement.
+        /// </summary>
+        public static FrameworkElement GetFocusedElement(this Control control)
+        {
+            var focmg = FocusManager.GetFocusedElement();
+            return focmg as FrameworkElement;
+        }
+
+        /// <summary>
+        /// Reloads the page by navigating the browser window to the current page address.
+        /// </summary>
+        public static void ReloadHtmlPage(this ContentContainerBase contentContainerBase)
+        {
+            HtmlPage.Window.Navigate(new Uri(UIHelper.GetCurrentWebPageAddress()));
+        }
+
+        /// <summary>
+        /// Property to bind to when none is given: Content for HyperlinkButton, Value for Rating,
+        /// otherwise null.
+        /// </summary>
+        public static string GetDefaultElementPath(this FrameworkElement element)
+        {
+            if (element is HyperlinkButton)
+                return "Content";
+            else if (element is Rating)
+                return "Value";
+            return null;
+        }
+
+        /// <summary>
+        /// Builds a pack-style relative Uri, e.g. "Styles/A.xaml" gives
+        /// "/solbeBex.Client.Presentation;component/Styles/A.xaml".
+        /// </summary>
+        public static Uri CompileResourceString(string relativeUri)
+        {
+            return new Uri(string.Format("/solbeBex.Client.Presentation{0};component/{1}", DirtyHack, relativeUri), UriKind.Relative);
+        }
+
+        /// <summary>
+        /// Always returns false whatever the element or text.
+        /// </summary>
+        public static bool ShowUIError(FrameworkElement element, string errorText)
+        {
+            return false;
+        }
+    }
+}

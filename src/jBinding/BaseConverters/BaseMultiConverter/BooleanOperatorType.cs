@@ -1,0 +1,8 @@
+namespace solbeBex.Client.Presentation.jBinding.BaseConverters.BaseMultiConverter
+{
+    public enum BooleanOperatorType
+    {
+        And,
+        Or
+    }
+}

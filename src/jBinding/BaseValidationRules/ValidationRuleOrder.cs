@@ -1,0 +1,8 @@
+namespace solbeBex.Client.Presentation.jBinding.BaseValidationRules
+{
+    public enum ValidationRuleOrder
+    {
+        ValueFromTarget,
+        AfterConvert
+    }
+}

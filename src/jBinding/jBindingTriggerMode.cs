@@ -1,0 +1,9 @@
+namespace solbeBex.Client.Presentation.jBinding
+{
+    public enum jBindingTriggerMode
+    {
+        OnKeyUpAndLostFocus,
+        OnFocusChanged,
+        OnUpdateCall
+    }
+}

@@ -1,0 +1,8 @@
+namespace solbeBex.Client.Presentation.jBinding
+{
+    public enum jValidationResultType
+    {
+        Error,
+        Warning
+    }
+}
