@@ -97,7 +97,7 @@ namespace solbeBex.Client.Presentation.ApplicationContainer
         {
             get
             {
-                return mainContent.Content;
+                return (UIElement)mainContent.Content;
             }
 
             set
@@ -189,7 +189,7 @@ namespace solbeBex.Client.Presentation.ApplicationContainer
                 dialogContainer.Opacity = 100;
             }
 
-            dialogFadeIn.Begin();
+            this.GetStoryboard("dialogFadeIn").Begin(this);
         }
 
         /// <summary>
@@ -259,7 +259,7 @@ namespace solbeBex.Client.Presentation.ApplicationContainer
         /// </summary>
         private void HideDialog()
         {
-            dialogFadeOut.Begin();
+            this.GetStoryboard("dialogFadeOut").Begin(this);
             dialogGrid.Children.Clear();
             EnableMainContent();
         }
@@ -476,7 +476,7 @@ namespace solbeBex.Client.Presentation.ApplicationContainer
 
         public void Fade()
         {
-            FadeInOut.Begin();
+            this.GetStoryboard("FadeInOut").Begin(this);
         }
 
         private void dialogContentSizeChanged(object sender, SizeChangedEventArgs e)

@@ -21,15 +21,15 @@ namespace solbeBex.Client.Presentation.Authorization
         {
             var dialog = new jAskForStringBox("Введите старый пароль:");
             dialog.ShowDialog(
-                (o, oldPwd) =>
+                (object o, object oldPwd) =>
                     {
                         var dialog2 = new jAskForStringBox("Введите новый пароль:");
                         dialog2.ShowDialog(
-                            (sender1, newPwd) =>
+                            (object sender1, object newPwd) =>
                                 {
                                     var dialog3 = new jAskForStringBox("Повторите новый пароль:");
                                     dialog3.ShowDialog(
-                                        (o1, newPwd2) =>
+                                        (object o1, object newPwd2) =>
                                             {
                                                 // ToString throws if a dialog returns null as its
                                                 // result.

@@ -56,7 +56,7 @@ namespace solbeBex.Client.Presentation.Authorization
                 // SingleOrDefault throws InvalidOperationException on duplicate matches, which is
                 // rethrown with the enum name and value. A missing match raises
                 // NotImplementedException instead.
-                var enumDescr = Enums.SingleOrDefault(e => e.ClassName == className && e.Value == val);
+                var enumDescr = Enums.SingleOrDefault(e => e.EnumType == className && e.Value == val);
                 if (enumDescr == null) throw new NotImplementedException(string.Format("There is no description for Enum {0},{1}", className, val));
 
                 return enumDescr;

@@ -251,7 +251,7 @@ namespace solbeBex.Client.Presentation.BaseControl
         /// <summary>
         /// Значение True, если данный диалог можно отменить
         /// </summary>
-        public bool AllowCancel { get; set; }
+        public virtual bool AllowCancel { get; set; }
 
        
         /// <summary>

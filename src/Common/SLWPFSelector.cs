@@ -32,8 +32,16 @@ namespace solbeBex.Client.Presentation.Common
         /// </summary>
         public static FrameworkElement GetFocusedElement(this Control control)
         {
-            var focmg = FocusManager.GetFocusedElement();
+            var focmg = Keyboard.FocusedElement;
             return focmg as FrameworkElement;
+        }
+
+        /// <summary>
+        /// The storyboard kept under this key in the element's resources (WPF makes no field for it).
+        /// </summary>
+        public static System.Windows.Media.Animation.Storyboard GetStoryboard(this FrameworkElement element, string key)
+        {
+            return (System.Windows.Media.Animation.Storyboard)element.Resources[key];
         }
 
         /// <summary>

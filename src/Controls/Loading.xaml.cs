@@ -2,6 +2,7 @@ using System.Windows;
 using System.Windows.Controls;
 using System.Windows.Ink;
 using System.Windows.Media.Animation;
+using solbeBex.Client.Presentation.Common;
 
 namespace solbeBex.Client.Presentation.Controls
 {
@@ -16,12 +17,12 @@ namespace solbeBex.Client.Presentation.Controls
         {
             // The storyboard repeats forever and offsets the three dots by 0.2 seconds; it runs
             // until Stop is called.
-            MainAnime.Begin();
+            this.GetStoryboard("MainAnime").Begin(this, true);
         }
 
         public void Stop()
         {
-            MainAnime.Stop();
+            this.GetStoryboard("MainAnime").Stop(this);
         }
     }
 }

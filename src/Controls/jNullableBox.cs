@@ -103,6 +103,15 @@ namespace solbeBex.Client.Presentation.Controls {
             }
         }
         
+        public ComboBox Combo {
+            get {
+                if (Content is ErrorBorder)
+                    return ((ErrorBorder)Content).Content as ComboBox;
+                else
+                    return Content as ComboBox;
+            }
+        }
+
         private void SLWPFSelectorNullale() {
             // Calendar and date picker both accept a null selected date, which clears them.
             if (Calendar != null) {

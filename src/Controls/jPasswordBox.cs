@@ -59,7 +59,7 @@ namespace solbeBex.Client.Presentation.Controls {
     protected override void OnKeyDown(KeyEventArgs e) {
       // Any deletion, and Ctrl (which blocks pasting shortcuts), wipes the whole password instead
       // of editing part of it.
-      if (e.Key == Key.Ctrl || e.Key == Key.Back || e.Key == Key.Delete) {
+      if (e.Key == Key.LeftCtrl || e.Key == Key.RightCtrl || e.Key == Key.Back || e.Key == Key.Delete) {
         password = Text=string.Empty;
         e.Handled = true;
       }

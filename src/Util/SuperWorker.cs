@@ -152,7 +152,7 @@ namespace solbeBex.Client.Presentation.Util
             var serverException = arg.Parameter2;
             if (serverException != null)
                 new ErrorBox(serverException.Message)
-                    .ShowDialog(null, _baseControl);
+                    .ShowDialog((DataSelectedEventHandler)null, _baseControl);
 
             Debug.WriteLine("_worker вызывает метод завершения задачи");
            

@@ -3,7 +3,6 @@ using System.Windows;
 using System.Windows.Data;
 using solbeBex.Client.Presentation.Common;
 using System.Globalization;
-using solbeBex.Client.Presentation.Interfaces;
 using solbeBex.Utility.Extensions;
 using System.Windows.Controls;
 using solbeBex.Client.Presentation.jBinding.BaseConverters;

@@ -2,6 +2,7 @@ using System.Collections.Generic;
 using solbeBex.Client.Presentation.jBinding.BaseConverters;
 using System.Windows.Markup;
 using solbeBex.Client.Presentation.jBinding.BaseValidationRules;
+using BaseMultiConverter = solbeBex.Client.Presentation.jBinding.BaseConverters.BaseMultiConverter;
 
 namespace solbeBex.Client.Presentation.jBinding
 {

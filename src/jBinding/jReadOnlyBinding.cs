@@ -2,7 +2,6 @@ using System;
 using System.Linq;
 using System.Windows;
 using solbeBex.Client.Presentation.Common;
-using solbeBex.Client.Presentation.Interfaces;
 using solbeBex.Utility.Extensions;
 using System.Windows.Controls;
 using solbeBex.Client.Presentation.jBinding.BaseConverters;

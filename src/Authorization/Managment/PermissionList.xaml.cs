@@ -72,7 +72,7 @@ namespace solbeBex.Client.Presentation.Authorization.Managment
         {
             // Case-insensitive substring match on Name; an empty search box shows every
             // permission. A null Name throws.
-            if(permissions!=null)grid.ItemsSource = permissions.Where(p => p.Name.ToUpper().Contains(txt.Text.ToUpper()));
+            if(permissions!=null)grid.ItemsSource = permissions.Where(p => p.Description.ToUpper().Contains(txt.Text.ToUpper()));
         }
 
         public override System.Windows.Controls.Control GetControlForInitialFocus()

@@ -7,6 +7,7 @@ using solbeBex.Client.Presentation.AuthorizeService;
 using solbeBex.Client.Presentation.BaseControl;
 using solbeBex.Client.Presentation.BaseControl.Selection;
 using solbeBex.Utility.Extensions;
+using DialogMessage = solbeBex.Client.Presentation.BaseControl.DialogMessage;
 
 namespace solbeBex.Client.Presentation.Authorization.Managment
 {
@@ -41,7 +42,7 @@ namespace solbeBex.Client.Presentation.Authorization.Managment
 				// so picking one twice adds it only once.
 				foreach (PermissionDescription perm in data)
 				{
-					if (!CurrentPermissions.Any(cp => cp.Permission == perm.Permission))
+					if (!CurrentPermissions.Any(cp => cp.Value == perm.Value))
 					{
                         CurrentPermissions.Add(perm);
                     }
@@ -74,7 +75,7 @@ namespace solbeBex.Client.Presentation.Authorization.Managment
 				{
 					// Duplicates are detected by id, because the list dialog returns different
 					// Role instances than those already shown.
-					if (!BaseRoles.Any(cp => cp.id == role.id))
+					if (!BaseRoles.Any(cp => cp.Id == role.Id))
 					{
 						BaseRoles.Add(role);
 					}
@@ -145,7 +146,7 @@ namespace solbeBex.Client.Presentation.Authorization.Managment
             DoWork("Загрузка всех разрешений",
                 (sender, args) => args.Result = Communication.Proxy.GetInheritedPermissions(args.Guid),
                 (o, eventArgs) => { if (eventArgs.Error == null) BasesPermissions = (PermissionDescription[])eventArgs.Result; },
-                role.id);
+                role.Id);
         }
 
 	    public override void OkClicked()
@@ -184,7 +185,7 @@ namespace solbeBex.Client.Presentation.Authorization.Managment
             var role = (Role)e.RowObject;
             // Opens the base role in a nested dialog; edits there are saved separately and do not
             // update this dialog's lists.
-            new RoleDetail(role.id).ShowDialog(this);
+            new RoleDetail(role.Id.Value).ShowDialog(this);
         }
     }
 }

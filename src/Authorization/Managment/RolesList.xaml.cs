@@ -39,7 +39,7 @@ namespace solbeBex.Client.Presentation.Authorization.Managment
                 // worker.
                 if (eventArgs.Error == null)
                 {
-                    grid.ItemsSource = eventArgs.Result;
+                    grid.ItemsSource = (Role[])eventArgs.Result;
                 }
             }, txt.Text);
         }
@@ -71,14 +71,14 @@ namespace solbeBex.Client.Presentation.Authorization.Managment
         /// </summary>
         private void gotoRole_CLicked(object sender, RowSelectedEventArgs e) {
             var role = (Role)e.RowObject;
-            new RoleDetail(role.id).ShowDialog(this);
+            new RoleDetail(role.Id.Value).ShowDialog(this);
         }
 
         private void addRole_Clicked(object sender, RoutedEventArgs e) {
             // The role name is asked first and creation runs only through the dialog callback.
             new jAskForStringBox("Введите название роли", string.Empty, false)
                 .ShowDialog(
-                (o, data) => DoWork("Создание роли", (sender1, args) =>
+                (object o, object data) => DoWork("Создание роли", (sender1, args) =>
                 {
                     Communication.Proxy.CreateRole(args.String);
                 }, (o1, eventArgs) =>
@@ -98,7 +98,7 @@ namespace solbeBex.Client.Presentation.Authorization.Managment
             // Deletion runs only from the confirmation callback, with the role id as the work
             // argument.
             new QuestionBox("Вы действительно хотите удалить роль?", QuestionBoxType.OkCancel)
-                .ShowDialog((o, data) => DoWork("Удаление роли", (sender1, args) =>
+                .ShowDialog((object o, object data) => DoWork("Удаление роли", (sender1, args) =>
                 {
                     Communication.Proxy.DeleteRole(args.Guid);
                 }, (o1, eventArgs) =>
@@ -109,7 +109,7 @@ namespace solbeBex.Client.Presentation.Authorization.Managment
 
                         LoadInitialData();
                     }
-                }, role.id), this);
+                }, role.Id), this);
         }
     }
 }

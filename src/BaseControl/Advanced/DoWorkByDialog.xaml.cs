@@ -64,6 +64,17 @@ namespace solbeBex.Client.Presentation.BaseControl.Advanced {
     }
 
     /// <summary>
+    /// Вызывает диалог с указанной задачей в текущем контейнере приложения
+    /// </summary>
+    /// <param name="doWorkEventHandler">работа, которая будет выполняться</param>
+    /// <param name="splashScreenText">текст, что она выполняется</param>
+    /// <param name="allowCancel">допускается ли отмена после завершения</param>
+    /// <param name="onSucceded">обработчик завершения</param>
+    public static void ShowDialogAndDoWork(MutliWorkEventHandler doWorkEventHandler, string splashScreenText, bool allowCancel, DataSelectedEventHandler onSucceded) {
+      ShowDialogAndDoWork(doWorkEventHandler, splashScreenText, allowCancel, onSucceded, false, null);
+    }
+
+    /// <summary>
     /// конструктор
     /// </summary>
     /// <param name="doWorkEventHandler">функция, которая будет выполняться в фоне</param>

@@ -20,6 +20,14 @@ namespace solbeBex.Client.Presentation.BaseControl.DialogMessage {
     private readonly jValidationRule _rule;
     private readonly IValueConverter _converter;
     /// <summary>
+    /// Конструктор для jAskForStringBox: однострочный ввод без старого значения
+    /// </summary>
+    /// <param name="headerText">о чём спрашивается</param>
+    public jAskForStringBox(object headerText):
+      this(headerText, null, false) {
+    }
+
+    /// <summary>
     /// Конструктор для jAskForStringBox. Вызывает простой конструктор, устанавливая ValidationRule и Converter in null
     /// </summary>
     /// <param name="headerText">о чём спрашивается</param>

@@ -114,4 +114,35 @@ namespace solbeBex.Client.Presentation.BaseControl.DialogMessage {
 
     }
   }
+
+  /// <summary>
+  /// простое информационное сообщение
+  /// </summary>
+  public class InfoBox: jMessageBox {
+
+    /// <summary>
+    /// Показать
+    /// </summary>
+    /// <param name="message">текст сообщения</param>
+    public static void ShowDialog(string message) {
+      ShowDialog(message, null);
+    }
+
+    /// <summary>
+    /// Показать
+    /// </summary>
+    /// <param name="message">текст сообщения</param>
+    /// <param name="parent">родитель, владеющий всплывающим окном</param>
+    public static void ShowDialog(string message, BaseControl parent) {
+      new InfoBox(message).ShowDialog(parent);
+    }
+
+    /// <summary>
+    /// конструктор
+    /// </summary>
+    /// <param name="message">текст сообщения</param>
+    public InfoBox(string message): base(message, jMessageBoxIconType.Info) {
+
+    }
+  }
 }

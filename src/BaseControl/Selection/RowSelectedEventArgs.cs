@@ -5,7 +5,7 @@ namespace solbeBex.Client.Presentation.BaseControl.Selection
     /// <summary>
     /// Аргументы события <see cref="EventHandler{TEventArgs}"/>
     /// </summary>
-    public class RowSelectedEventArgs : EventArgs
+    public partial class RowSelectedEventArgs : EventArgs
     {
         #region Constructors (1) 
 

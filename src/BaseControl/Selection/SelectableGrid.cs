@@ -172,6 +172,11 @@ namespace solbeBex.Client.Presentation.BaseControl.Selection
             SelectedRows.Clear();
         }
 
+        public Control GetControl()
+        {
+            return this;
+        }
+
         public new IEnumerable ItemsSource
         {
             get { return base.ItemsSource; }

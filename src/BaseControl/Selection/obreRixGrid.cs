@@ -255,6 +255,11 @@ namespace solbeBex.Client.Presentation.BaseControl.Selection {
         /// Hides the base property, so assigning through a DataGrid reference skips the clearing of
         /// checked rows.
         /// </summary>
+        public Control GetControl()
+        {
+            return this;
+        }
+
         public new IEnumerable ItemsSource {
             get { return base.ItemsSource; }
             set {

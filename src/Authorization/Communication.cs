@@ -1,0 +1,46 @@
+using System;
+using System.ServiceModel;
+using solbeBex.Client.Presentation.AuthorizeService;
+
+namespace solbeBex.Client.Presentation.Authorization
+{
+    /// <summary>
+    /// Точка доступа к сервису авторизации: адрес задаётся один раз при старте приложения.
+    /// </summary>
+    public static class Communication
+    {
+        private static EndpointAddress _endpoint;
+        private static obreRixAuthorizationServiceBaseSyncedChannel _proxy;
+        private static readonly object _sync = new object();
+
+        /// <summary>
+        /// Задаёт адрес сервиса; канал создаётся заново при следующем обращении к Proxy.
+        /// </summary>
+        public static void InitEndPoint(EndpointAddress endpoint)
+        {
+            lock (_sync)
+            {
+                _endpoint = endpoint;
+                _proxy = null;
+            }
+        }
+
+        /// <summary>
+        /// Синхронный канал к сервису авторизации (вызывать не из потока интерфейса).
+        /// </summary>
+        public static obreRixAuthorizationServiceBaseSyncedChannel Proxy
+        {
+            get
+            {
+                lock (_sync)
+                {
+                    if (_endpoint == null)
+                        throw new InvalidOperationException("Адрес сервиса авторизации не задан: вызовите Communication.InitEndPoint");
+                    if (_proxy == null)
+                        _proxy = new obreRixAuthorizationServiceBaseSyncedChannel(new BasicHttpBinding(BasicHttpSecurityMode.None) { MaxBufferSize = Int32.MaxValue, MaxReceivedMessageSize = Int32.MaxValue }, _endpoint);
+                    return _proxy;
+                }
+            }
+        }
+    }
+}
