@@ -54,6 +54,9 @@ namespace solbeBex.Client.Presentation.ApplicationContainer
             this.Resources.MergedDictionaries.Add(new ResourceDictionary { Source = SLWPFSelector.CompileResourceString("ErrorToolTipTemplate.xaml") });
 
             _superWorker = new SuperWorker(this);
+            // Without the service the forms are shown as soon as the shell is loaded; the service
+            // constructor replaces this handler with ApplicationLoaded.
+            Loaded += ApplicationSimpleLoaded;
         }
 
         private void ApplicationSimpleLoaded(object sender, RoutedEventArgs e)
@@ -545,6 +548,7 @@ namespace solbeBex.Client.Presentation.ApplicationContainer
                                }
                            };
 
+            Loaded -= ApplicationSimpleLoaded;
             Loaded += ApplicationLoaded;
         }
 

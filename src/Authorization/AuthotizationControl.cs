@@ -3,6 +3,7 @@ using System.IO.IsolatedStorage;
 using System.Windows;
 using System.Windows.Controls;
 using solbeBex.Client.Presentation.BaseControl.DialogMessage;
+using solbeBex.Client.Presentation.Common;
 
 namespace solbeBex.Client.Presentation.Authorization
 {
@@ -49,7 +50,7 @@ namespace solbeBex.Client.Presentation.Authorization
 
         public static void DeleteRemember()
         {
-            using (var isoStore = IsolatedStorageFile.GetUserStoreForApplication())
+            using (var isoStore = SLWPFSelector.GetUserStore())
             {
                 if (isoStore.FileExists(_rememberFileName))
                 {
@@ -63,7 +64,7 @@ namespace solbeBex.Client.Presentation.Authorization
         /// Guid constructor throw.
         /// </summary>
         public static Guid? GetRememberCode() {
-            using (var isoStore = IsolatedStorageFile.GetUserStoreForApplication()) {
+            using (var isoStore = SLWPFSelector.GetUserStore()) {
                 if (!isoStore.FileExists(_rememberFileName)) return null;
                 using (var s = isoStore.OpenFile(_rememberFileName, System.IO.FileMode.Open)) {
                     var bytes = new byte[s.Length];
@@ -86,7 +87,7 @@ namespace solbeBex.Client.Presentation.Authorization
                     return;
                 }
 
-                using (var isoStore = IsolatedStorageFile.GetUserStoreForApplication()) {
+                using (var isoStore = SLWPFSelector.GetUserStore()) {
                     // Create overwrites an earlier token.
                     var s = isoStore.OpenFile(_rememberFileName, System.IO.FileMode.Create);
                     var codeBytes = code.ToByteArray();

@@ -45,6 +45,15 @@ namespace solbeBex.Client.Presentation.Common
         }
 
         /// <summary>
+        /// The user's isolated store: Silverlight's application store is the assembly's store in a
+        /// plain WPF application, which has no deployment identity.
+        /// </summary>
+        public static System.IO.IsolatedStorage.IsolatedStorageFile GetUserStore()
+        {
+            return System.IO.IsolatedStorage.IsolatedStorageFile.GetUserStoreForAssembly();
+        }
+
+        /// <summary>
         /// Reloads the page by navigating the browser window to the current page address.
         /// </summary>
         public static void ReloadHtmlPage(this ContentContainerBase contentContainerBase)
