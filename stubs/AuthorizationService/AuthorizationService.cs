@@ -72,9 +72,10 @@ namespace solbeBex.Stubs.AuthorizationService
             return new FaultException<jWorkflowException>(new jWorkflowException { Message = message }, new FaultReason(message));
         }
 
-        private UserData CurrentUser()
+        private UserData CurrentUser(bool typedFault = true)
         {
-            if (_current == null) throw Fault("Пользователь не авторизован");
+            const string message = "Пользователь не авторизован";
+            if (_current == null) throw typedFault ? Fault(message) : new FaultException(new FaultReason(message));
             return _current;
         }
 
@@ -241,7 +242,7 @@ namespace solbeBex.Stubs.AuthorizationService
 
         public User GetCurrentUser()
         {
-            var user = CurrentUser();
+            var user = CurrentUser(false);
             var role = _roles.FirstOrDefault(r => r.Id == user.RoleId);
             return new User
             {
@@ -255,7 +256,7 @@ namespace solbeBex.Stubs.AuthorizationService
 
         public string GetUserName()
         {
-            return CurrentUser().Name;
+            return CurrentUser(false).Name;
         }
 
         public void Logout()

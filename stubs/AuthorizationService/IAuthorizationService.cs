@@ -14,6 +14,7 @@ namespace solbeBex.Stubs.AuthorizationService
         public const string F = "http://schemas.datacontract.org/2004/07/solbeBex.Service.Workflow";
     }
 
+    // Faults: as in the client's contract, operations without a fault contract send plain faults.
     [ServiceContract(Namespace = "", Name = "obreRixAuthorizationServiceBase")]
     public interface IAuthorizationService
     {
@@ -70,14 +71,13 @@ namespace solbeBex.Stubs.AuthorizationService
         void ChangeCurrentUserPassword(string oldPwd, string newPwd);
 
         [OperationContract(Action = Names.A + "GetEnumDescriptions", ReplyAction = Names.A + "GetEnumDescriptionsResponse")]
+        [FaultContract(typeof(jWorkflowException), Action = Names.A + "GetEnumDescriptionsjWorkflowExceptionFault", Name = "jWorkflowException", Namespace = Names.F)]
         EnumDescription[] GetEnumDescriptions();
 
         [OperationContract(Action = Names.A + "GetCurrentUser", ReplyAction = Names.A + "GetCurrentUserResponse")]
-        [FaultContract(typeof(jWorkflowException), Action = Names.A + "GetCurrentUserjWorkflowExceptionFault", Name = "jWorkflowException", Namespace = Names.F)]
         User GetCurrentUser();
 
         [OperationContract(Action = Names.A + "GetUserName", ReplyAction = Names.A + "GetUserNameResponse")]
-        [FaultContract(typeof(jWorkflowException), Action = Names.A + "GetUserNamejWorkflowExceptionFault", Name = "jWorkflowException", Namespace = Names.F)]
         string GetUserName();
 
         [OperationContract(Action = Names.A + "Logout", ReplyAction = Names.A + "LogoutResponse")]
