@@ -1,5 +1,6 @@
 using System;
 using System.ServiceModel;
+using System.ServiceModel.Channels;
 using solbeBex.Client.Presentation.AuthorizeService;
 
 namespace solbeBex.Client.Presentation.Authorization
@@ -37,7 +38,12 @@ namespace solbeBex.Client.Presentation.Authorization
                     if (_endpoint == null)
                         throw new InvalidOperationException("Адрес сервиса авторизации не задан: вызовите Communication.InitEndPoint");
                     if (_proxy == null)
-                        _proxy = new obreRixAuthorizationServiceBaseSyncedChannel(new BasicHttpBinding(BasicHttpSecurityMode.None) { MaxBufferSize = Int32.MaxValue, MaxReceivedMessageSize = Int32.MaxValue }, _endpoint);
+                    {
+                        // Cookies go between the page and the service as the browser carried them.
+                        var binding = new CustomBinding(new BasicHttpBinding(BasicHttpSecurityMode.None) { MaxBufferSize = Int32.MaxValue, MaxReceivedMessageSize = Int32.MaxValue });
+                        binding.Elements.Insert(0, new BrowserCookiesBindingElement());
+                        _proxy = new obreRixAuthorizationServiceBaseSyncedChannel(binding, _endpoint);
+                    }
                     return _proxy;
                 }
             }

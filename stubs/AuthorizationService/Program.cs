@@ -1,8 +1,14 @@
 // Stand-in for the authorization web service: the console host.
 // mono AuthorizationService.exe [address] [data file]
 using System;
+using System.Collections.ObjectModel;
 using System.IO;
+using System.Linq;
+using System.Net;
 using System.ServiceModel;
+using System.ServiceModel.Channels;
+using System.ServiceModel.Description;
+using System.ServiceModel.Dispatcher;
 
 namespace solbeBex.Stubs.AuthorizationService
 {
@@ -16,8 +22,52 @@ namespace solbeBex.Stubs.AuthorizationService
             var host = new ServiceHost(new AuthorizationService(dataFile), new Uri(address));
             host.AddServiceEndpoint(typeof(IAuthorizationService),
                 new BasicHttpBinding(BasicHttpSecurityMode.None) { MaxReceivedMessageSize = int.MaxValue }, "");
+            host.Description.Behaviors.Add(new LastErrorCookie());
             host.Open();
             return host;
+        }
+
+        /// <summary>
+        /// Like the web server the client was written for, puts the text of each fault into the
+        /// LastError cookie: "ERR:" + a new error id + the message, as UTF-8 bytes written in
+        /// decimal and joined by '|'.
+        /// </summary>
+        private class LastErrorCookie : IServiceBehavior, IErrorHandler
+        {
+            public bool HandleError(Exception error)
+            {
+                return false;
+            }
+
+            public void ProvideFault(Exception error, MessageVersion version, ref Message fault)
+            {
+                var faultException = error as FaultException;
+                if (faultException == null) return;
+                // The fault as the contract gives it, a declared fault's action named after the operation's.
+                var action = faultException is FaultException<solbeBex.Client.Presentation.AuthorizeService.jWorkflowException>
+                    ? OperationContext.Current.IncomingMessageHeaders.Action + "jWorkflowExceptionFault"
+                    : faultException.Action;
+                fault = Message.CreateMessage(version, faultException.CreateMessageFault(), action);
+                var text = "ERR:" + Guid.NewGuid() + error.Message;
+                var value = string.Join("|", System.Text.Encoding.UTF8.GetBytes(text).Select(b => b.ToString()));
+                var response = new HttpResponseMessageProperty { StatusCode = HttpStatusCode.InternalServerError };
+                response.Headers[HttpResponseHeader.SetCookie] = "LastError=" + value + "; path=/";
+                fault.Properties[HttpResponseMessageProperty.Name] = response;
+            }
+
+            public void ApplyDispatchBehavior(ServiceDescription description, ServiceHostBase host)
+            {
+                foreach (ChannelDispatcher dispatcher in host.ChannelDispatchers)
+                    dispatcher.ErrorHandlers.Add(this);
+            }
+
+            public void AddBindingParameters(ServiceDescription description, ServiceHostBase host, Collection<ServiceEndpoint> endpoints, BindingParameterCollection parameters)
+            {
+            }
+
+            public void Validate(ServiceDescription description, ServiceHostBase host)
+            {
+            }
         }
 
         public static void Main(string[] args)

@@ -1,7 +1,8 @@
 // Stand-in for Silverlight's System.Windows.Browser (the browser host's bridge).
-// On a desktop there is no browser: the stand-in holds the page address and the cookie
-// string; Navigate moves the address.
+// On a desktop there is no browser: the stand-in holds the page address and the page cookies;
+// Navigate moves the address.
 using System.Collections.Generic;
+using System.Linq;
 
 namespace System.Windows.Browser
 {
@@ -13,14 +14,30 @@ namespace System.Windows.Browser
 
     public sealed class HtmlDocument
     {
+        private readonly List<KeyValuePair<string, string>> _cookies = new List<KeyValuePair<string, string>>();
+
         public HtmlDocument()
         {
-            Cookies = string.Empty;
             DocumentUri = new Uri("http://127.0.0.1/");
         }
 
-        /// <summary>The page cookies as the browser gives them: "name=value; name2=value2".</summary>
-        public string Cookies { get; set; }
+        /// <summary>
+        /// As the browser's document.cookie: reading gives every cookie, "name=value; name2=value2";
+        /// assigning "name=value[; attributes]" sets that one cookie, replacing one of the same name.
+        /// </summary>
+        public string Cookies
+        {
+            get { return string.Join("; ", _cookies.Select(c => c.Key + "=" + c.Value).ToArray()); }
+            set
+            {
+                var pair = value.Split(';')[0];
+                var idx = pair.IndexOf('=');
+                if (idx <= 0) return;
+                var name = pair.Substring(0, idx).Trim();
+                _cookies.RemoveAll(c => c.Key == name);
+                _cookies.Add(new KeyValuePair<string, string>(name, pair.Substring(idx + 1).Trim()));
+            }
+        }
 
         public Uri DocumentUri { get; set; }
 

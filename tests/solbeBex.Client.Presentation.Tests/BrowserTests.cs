@@ -14,7 +14,7 @@ namespace solbeBex.Client.Presentation.Tests
         /// SLHelper is internal; it is reached by reflection, since the assembly's WPF theme attribute
         /// cannot be loaded under Mono when the runtime checks InternalsVisibleTo.
         /// </summary>
-        private static object SLHelper(string method, params object[] args)
+        internal static object SLHelper(string method, params object[] args)
         {
             return typeof(UIHelper).Assembly.GetType("solbeBex.Client.Presentation.Util.SLHelper")
                 .GetMethod(method, BindingFlags.Static | BindingFlags.Public | BindingFlags.NonPublic).Invoke(null, args);
@@ -29,7 +29,9 @@ namespace solbeBex.Client.Presentation.Tests
         [Fact]
         public void CookieIsDecodedFromByteList()
         {
-            HtmlPage.Document.Cookies = "a=1; Name=" + Encoded("Привет, мир") + "; broken=1=2";
+            HtmlPage.Document.Cookies = "a=1";
+            HtmlPage.Document.Cookies = "Name=" + Encoded("Привет, мир");
+            HtmlPage.Document.Cookies = "broken=1=2";
 
             Assert.Equal("Привет, мир", (string)SLHelper("GetCookie", "Name"));
             Assert.Null((string)SLHelper("GetCookie", "Missing"));
@@ -49,7 +51,7 @@ namespace solbeBex.Client.Presentation.Tests
             Assert.Equal("Ошибка сервера", (string)SLHelper("GetCookieError"));
             Assert.Null((string)SLHelper("GetCookieError"));
 
-            HtmlPage.Document.Cookies = string.Empty;
+            HtmlPage.Document.Cookies = "LastError=";
             Assert.Null((string)SLHelper("GetCookieError"));
         }
 

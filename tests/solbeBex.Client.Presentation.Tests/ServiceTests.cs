@@ -71,6 +71,8 @@ namespace solbeBex.Client.Presentation.Tests
         public void WrongPasswordAndCallsBeforeSignInAreRefused()
         {
             Assert.Equal("Неверное имя пользователя или пароль", Refused(() => _proxy.Authorize("admin", "wrong")));
+            // The service also leaves the text in the LastError cookie, where SuperWorker reads it.
+            Assert.Equal("Неверное имя пользователя или пароль", (string)BrowserTests.SLHelper("GetCookieError"));
             Assert.Equal("Пользователь не авторизован", Refused(() => _proxy.GetPermissionSet()));
             Refused(() => _proxy.GetUserName());
             Refused(() => _proxy.SearchRoles(""));
