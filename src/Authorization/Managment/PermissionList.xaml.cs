@@ -24,6 +24,14 @@ namespace solbeBex.Client.Presentation.Authorization.Managment
         /// Saves the whole loaded array, not just the rows shown by the filter. If loading has not
         /// finished or failed, null is sent.
         /// </summary>
+        /// <summary>
+        /// Without selection the OK button saves all permissions, so it is shown.
+        /// </summary>
+        public override bool IsOkVisibleWhenNotSelectable
+        {
+            get { return true; }
+        }
+
         public override void OkClickedWhenNotSelectable()
         {
             DoWork("Сохранение", (sender, args) =>
