@@ -153,11 +153,11 @@ namespace solbeBex.Client.Presentation.ApplicationContainer
 
             // Stack has no remove-from-middle, so the stack is copied to a list, the dialog is
             // removed and the stack is rebuilt. ToArray returns top first and the Stack
-            // constructor pushes in order, so the rebuilt stack comes out reversed. With A at the
-            // bottom and C on top, the order becomes C at the bottom and A on top.
+            // constructor pushes in order, so the list is reversed first to keep the old order.
             List<DialogControl> temp = _dialogQueue.ToArray().ToList();
             PopDialog(parent);
             temp.Remove(parent);
+            temp.Reverse();
             _dialogQueue = new Stack<DialogControl>(temp);
         }
 

@@ -7,8 +7,8 @@ using System.Windows.Browser;
 namespace solbeBex.Client.Presentation.Authorization
 {
     /// <summary>
-    /// Звено канала, которое, как браузер, отправляет сервису куки страницы (HtmlPage.Document.Cookies)
-    /// и сохраняет в них куки из его ответов (например LastError, который читает SLHelper).
+    /// Звено канала, которое делает то, что в Silverlight делал браузер: сохраняет куки из ответов
+    /// сервиса в куки страницы (HtmlPage.Document.Cookies), например LastError, который читает SLHelper.
     /// </summary>
     internal class BrowserCookiesBindingElement : BindingElement
     {
@@ -30,18 +30,6 @@ namespace solbeBex.Client.Presentation.Authorization
         public override IChannelFactory<TChannel> BuildChannelFactory<TChannel>(BindingContext context)
         {
             return (IChannelFactory<TChannel>)(object)new Factory(context.BuildInnerChannelFactory<IRequestChannel>());
-        }
-
-        private static void SendCookies(Message request)
-        {
-            var cookies = HtmlPage.Document.Cookies;
-            if (string.IsNullOrEmpty(cookies)) return;
-            object found;
-            var property = request.Properties.TryGetValue(HttpRequestMessageProperty.Name, out found)
-                ? (HttpRequestMessageProperty)found
-                : new HttpRequestMessageProperty();
-            property.Headers[HttpRequestHeader.Cookie] = cookies;
-            request.Properties[HttpRequestMessageProperty.Name] = property;
         }
 
         private static Message KeepCookies(Message reply)
@@ -117,7 +105,6 @@ namespace solbeBex.Client.Presentation.Authorization
 
             public Message Request(Message message, TimeSpan timeout)
             {
-                SendCookies(message);
                 return KeepCookies(_inner.Request(message, timeout));
             }
 
@@ -128,7 +115,6 @@ namespace solbeBex.Client.Presentation.Authorization
 
             public IAsyncResult BeginRequest(Message message, TimeSpan timeout, AsyncCallback callback, object state)
             {
-                SendCookies(message);
                 return _inner.BeginRequest(message, timeout, callback, state);
             }
 

@@ -35,8 +35,6 @@ namespace solbeBex.Client.Presentation.Authorization
             {
                 lock (_sync)
                 {
-                    if (_endpoint == null)
-                        throw new InvalidOperationException("Адрес сервиса авторизации не задан: вызовите Communication.InitEndPoint");
                     if (_proxy == null)
                     {
                         // Cookies go between the page and the service as the browser carried them.

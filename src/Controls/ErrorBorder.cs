@@ -50,11 +50,11 @@ namespace solbeBex.Client.Presentation.Controls
         #region Properties (1) 
 
         /// <summary>
-        /// The default ToolTip in the metadata is a single instance shared by all borders. The
+        /// No default ToolTip in the metadata: WPF refuses a thread-bound default value. The
         /// constructor assigns each border its own tooltip.
         /// </summary>
         public static readonly DependencyProperty ToolTipProperty =
-            DependencyProperty.Register("ToolTip", typeof(ToolTip), typeof(ErrorBorder), new PropertyMetadata(new ToolTip { Placement = System.Windows.Controls.Primitives.PlacementMode.Right }));
+            DependencyProperty.Register("ToolTip", typeof(ToolTip), typeof(ErrorBorder), new PropertyMetadata(null));
 
         public ToolTip ToolTip
         {

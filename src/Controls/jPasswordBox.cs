@@ -56,13 +56,15 @@ namespace solbeBex.Client.Presentation.Controls {
     /// когда нажаты клавиши, которые запрещены
     /// </summary>
     /// <param name="e"></param>
-    protected override void OnKeyDown(KeyEventArgs e) {
+    protected override void OnPreviewKeyDown(KeyEventArgs e) {
       // Any deletion, and Ctrl (which blocks pasting shortcuts), wipes the whole password instead
-      // of editing part of it.
+      // of editing part of it. WPF's TextBox handles Back and Delete before OnKeyDown, so they are
+      // caught here, in the preview.
       if (e.Key == Key.LeftCtrl || e.Key == Key.RightCtrl || e.Key == Key.Back || e.Key == Key.Delete) {
         password = Text=string.Empty;
         e.Handled = true;
       }
+      else base.OnPreviewKeyDown(e);
     }
   }
 }

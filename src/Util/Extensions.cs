@@ -30,6 +30,9 @@ namespace solbeBex.Utility.Extensions
             try
             {
                 if (target == typeof(string)) return Convert.ToString(value, CultureInfo.CurrentCulture);
+                // bool для Visibility: true - видим, false - свёрнут (по имени: тип из WPF тут не нужен)
+                if (value is bool && target.FullName == "System.Windows.Visibility")
+                    return Enum.Parse(target, (bool)value ? "Visible" : "Collapsed");
                 if (target.IsEnum)
                     return value is string ? Enum.Parse(target, (string)value, true) : Enum.ToObject(target, value);
                 if (target == typeof(Guid)) return new Guid(value.ToString());

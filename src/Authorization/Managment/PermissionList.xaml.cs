@@ -21,10 +21,6 @@ namespace solbeBex.Client.Presentation.Authorization.Managment
         }
 
         /// <summary>
-        /// Saves the whole loaded array, not just the rows shown by the filter. If loading has not
-        /// finished or failed, null is sent.
-        /// </summary>
-        /// <summary>
         /// Without selection the OK button saves all permissions, so it is shown.
         /// </summary>
         public override bool IsOkVisibleWhenNotSelectable
@@ -32,6 +28,10 @@ namespace solbeBex.Client.Presentation.Authorization.Managment
             get { return true; }
         }
 
+        /// <summary>
+        /// Saves the whole loaded array, not just the rows shown by the filter. If loading has not
+        /// finished or failed, null is sent.
+        /// </summary>
         public override void OkClickedWhenNotSelectable()
         {
             DoWork("Сохранение", (sender, args) =>
@@ -78,9 +78,9 @@ namespace solbeBex.Client.Presentation.Authorization.Managment
 
         private void Search()
         {
-            // Case-insensitive substring match on Name; an empty search box shows every
-            // permission. A null Name throws.
-            if(permissions!=null)grid.ItemsSource = permissions.Where(p => p.Description.ToUpper().Contains(txt.Text.ToUpper()));
+            // Case-insensitive substring match on Description; an empty search box shows every
+            // permission. A null Description throws. The grid gets a list, so its rows can be edited.
+            if(permissions!=null)grid.ItemsSource = permissions.Where(p => p.Description.ToUpper().Contains(txt.Text.ToUpper())).ToList();
         }
 
         public override System.Windows.Controls.Control GetControlForInitialFocus()

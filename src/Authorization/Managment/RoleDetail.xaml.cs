@@ -138,7 +138,7 @@ namespace solbeBex.Client.Presentation.Authorization.Managment
 	    private void SetDataContext(Role role)
 	    {
             // The role is set first so bindings see it before the grids are filled; the inherited
-            // permissions are loaded afterwards in a second request keyed by role.id.
+            // permissions are loaded afterwards in a second request keyed by role.Id.
             Role = role;
             Bind();
             BaseRoles = role.BaseRoles.ToObservableCollection();

@@ -61,6 +61,8 @@ namespace solbeBex.Client.Presentation.BaseControl.Selection {
             Columns.Add(_showDetailsColumn);
 
             AutoGenerateColumns = false;
+            // WPF's grid shows a new-item row by default; the Silverlight grid had none.
+            CanUserAddRows = false;
 
             // The ancestor BaseControl is looked up only once the grid is in the visual tree.
             // Until then it is null, and row reloading rebinds only bindings whose BaseControl is
@@ -99,6 +101,7 @@ namespace solbeBex.Client.Presentation.BaseControl.Selection {
                     e.Handled = true;
                 }
             }
+            if (!e.Handled) base.OnKeyDown(e);
         }
 
         public event EventHandler<RowSelectedEventArgs> ShowDetailsClicked;
@@ -251,15 +254,15 @@ namespace solbeBex.Client.Presentation.BaseControl.Selection {
             SelectedRows.Clear();
         }
 
-        /// <summary>
-        /// Hides the base property, so assigning through a DataGrid reference skips the clearing of
-        /// checked rows.
-        /// </summary>
         public Control GetControl()
         {
             return this;
         }
 
+        /// <summary>
+        /// Hides the base property, so assigning through a DataGrid reference skips the clearing of
+        /// checked rows.
+        /// </summary>
         public new IEnumerable ItemsSource {
             get { return base.ItemsSource; }
             set {
