@@ -6,6 +6,7 @@ using System;
 using System.Collections.Generic;
 using System.Globalization;
 using System.Linq;
+using System.Security;
 using System.ServiceModel;
 using System.Xml.Linq;
 using solbeBex.Client.Presentation.AuthorizeService;
@@ -39,7 +40,6 @@ namespace solbeBex.Stubs.AuthorizationService
         private readonly List<UserData> _users = new List<UserData>();
         private readonly List<EnumDescription> _enums = new List<EnumDescription>();
         private UserData _current;
-        private bool _anonymousTicket;
 
         /// <summary>Loads the state from the data file (see authorization-data.xml).</summary>
         public AuthorizationService(string dataFile)
@@ -72,10 +72,12 @@ namespace solbeBex.Stubs.AuthorizationService
             return new FaultException<jWorkflowException>(new jWorkflowException { Message = message }, new FaultReason(message));
         }
 
-        private UserData CurrentUser(bool typedFault = true)
+        /// <summary>The signed-in user; nobody signed in is refused with the fault the operation declares.</summary>
+        private UserData CurrentUser(bool securityFault = false)
         {
             const string message = "Пользователь не авторизован";
-            if (_current == null) throw typedFault ? Fault(message) : new FaultException(new FaultReason(message));
+            if (_current == null)
+                throw securityFault ? (FaultException)new FaultException<SecurityException>(new SecurityException(message), new FaultReason(message)) : Fault(message);
             return _current;
         }
 
@@ -144,7 +146,6 @@ namespace solbeBex.Stubs.AuthorizationService
         private void SignIn(UserData user)
         {
             _current = user;
-            _anonymousTicket = false;
             user.LastLogOn = DateTime.Now;
         }
 
@@ -154,8 +155,10 @@ namespace solbeBex.Stubs.AuthorizationService
             if (_roles.All(r => r.Id != user.RoleId)) throw Fault("У пользователя нет роли");
         }
 
+        /// <summary>A visitor nobody is signed in as has no permissions.</summary>
         public int[] GetPermissionSet()
         {
+            if (_current == null) return new int[0];
             var role = FindRole(CurrentUser().RoleId);
             if (role.Admin) return _permissions.Select(p => p.Value).OrderBy(v => v).ToArray();
             var set = Inherited(role);
@@ -242,7 +245,7 @@ namespace solbeBex.Stubs.AuthorizationService
 
         public User GetCurrentUser()
         {
-            var user = CurrentUser(false);
+            var user = CurrentUser(true);
             var role = _roles.FirstOrDefault(r => r.Id == user.RoleId);
             return new User
             {
@@ -254,22 +257,21 @@ namespace solbeBex.Stubs.AuthorizationService
             };
         }
 
+        /// <summary>No name (null) for a visitor nobody is signed in as.</summary>
         public string GetUserName()
         {
-            return CurrentUser(false).Name;
+            return _current != null ? _current.Name : null;
         }
 
         public void Logout()
         {
             _current = null;
-            _anonymousTicket = false;
         }
 
         /// <summary>Starts an anonymous visit: whoever was signed in is signed out.</summary>
         public void GetAnonymousTicket()
         {
             _current = null;
-            _anonymousTicket = true;
         }
 
         public bool IsAnonymous()

@@ -43,9 +43,11 @@ namespace solbeBex.Stubs.AuthorizationService
             {
                 var faultException = error as FaultException;
                 if (faultException == null) return;
-                // The fault as the contract gives it, a declared fault's action named after the operation's.
-                var action = faultException is FaultException<solbeBex.Client.Presentation.AuthorizeService.jWorkflowException>
-                    ? OperationContext.Current.IncomingMessageHeaders.Action + "jWorkflowExceptionFault"
+                // The fault as the contract gives it, a declared fault's action named after the
+                // operation's and the detail's type.
+                var type = faultException.GetType();
+                var action = type.IsGenericType
+                    ? OperationContext.Current.IncomingMessageHeaders.Action + type.GetGenericArguments()[0].Name + "Fault"
                     : faultException.Action;
                 fault = Message.CreateMessage(version, faultException.CreateMessageFault(), action);
                 var text = "ERR:" + Guid.NewGuid() + error.Message;

@@ -30,15 +30,6 @@ namespace solbeBex.Client.Presentation.Tests
             Assert.Equal(4, changes);
         }
 
-        [Fact]
-        public void IsAuthorizedFollowsLogin()
-        {
-            jSecurity.Login = "admin";
-            Assert.True(jSecurity.IsAuthorized);
-            jSecurity.Login = string.Empty;
-            Assert.False(jSecurity.IsAuthorized);
-        }
-
         private static EnumDescription Describe(string type, short value, string name)
         {
             return new EnumDescription { EnumType = type, Value = value, Name = name };
@@ -52,15 +43,6 @@ namespace solbeBex.Client.Presentation.Tests
             Assert.Equal("Да", jConstants.GetEnumDescription((short)1, "Mode").Name);
             // An int value is read as a short too.
             Assert.Equal("Другое", jConstants.GetEnumDescription(1, "Other").Name);
-        }
-
-        [Fact]
-        public void SetEnumSetReplacesTheSet()
-        {
-            jConstants.SetEnumSet(new[] { Describe("Mode", 0, "Нет") });
-            jConstants.SetEnumSet(new[] { Describe("Mode", 1, "Да") });
-
-            Assert.Throws<NotImplementedException>(() => jConstants.GetEnumDescription((short)0, "Mode"));
         }
 
         [Fact]

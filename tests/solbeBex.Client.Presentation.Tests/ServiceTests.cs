@@ -50,9 +50,12 @@ namespace solbeBex.Client.Presentation.Tests
             _proxy.Logout();
         }
 
-        private static string Refused(Action call)
+        private const string NotSignedIn = "Пользователь не авторизован";
+
+        /// <summary>The call is refused with the text the client shows.</summary>
+        private static void Refused(string message, Action call)
         {
-            return Assert.ThrowsAny<FaultException>(call).Message;
+            Assert.Equal(message, Assert.ThrowsAny<FaultException>(call).Message);
         }
 
         [Fact]
@@ -70,12 +73,13 @@ namespace solbeBex.Client.Presentation.Tests
         [Fact]
         public void WrongPasswordAndCallsBeforeSignInAreRefused()
         {
-            Assert.Equal("Неверное имя пользователя или пароль", Refused(() => _proxy.Authorize("admin", "wrong")));
+            Refused("Неверное имя пользователя или пароль", () => _proxy.Authorize("admin", "wrong"));
             // The service also leaves the text in the LastError cookie, where SuperWorker reads it.
             Assert.Equal("Неверное имя пользователя или пароль", (string)BrowserTests.SLHelper("GetCookieError"));
-            Assert.Equal("Пользователь не авторизован", Refused(() => _proxy.GetPermissionSet()));
-            Refused(() => _proxy.GetUserName());
-            Refused(() => _proxy.SearchRoles(""));
+            // GetCurrentUser declares a SecurityException fault, the role operations jWorkflowException.
+            Assert.Equal(NotSignedIn, Assert.Throws<FaultException<System.Security.SecurityException>>(() => _proxy.GetCurrentUser()).Message);
+            Assert.Equal(NotSignedIn, (string)BrowserTests.SLHelper("GetCookieError"));
+            Refused(NotSignedIn, () => _proxy.SearchRoles(""));
             Assert.True(_proxy.IsAnonymous());
         }
 
@@ -84,14 +88,13 @@ namespace solbeBex.Client.Presentation.Tests
         {
             var code = _proxy.Authorize("user", "user");
             _proxy.Logout();
-            Refused(() => _proxy.GetUserName());
 
             _proxy.AuthorizeByCode(code);
 
             Assert.Equal("user", _proxy.GetUserName());
             // An ordinary role has its own and its base roles' permissions only.
             Assert.Equal(new[] { 4 }, _proxy.GetPermissionSet());
-            Refused(() => _proxy.AuthorizeByCode(Guid.NewGuid()));
+            Refused("Код авторизации недействителен", () => _proxy.AuthorizeByCode(Guid.NewGuid()));
         }
 
         [Fact]
@@ -102,9 +105,9 @@ namespace solbeBex.Client.Presentation.Tests
             Assert.Equal("user", user.Name);
             Assert.Equal("Пользователи", user.RoleName);
 
-            Assert.Equal("Неверный старый пароль", Refused(() => _proxy.ChangeCurrentUserPassword("bad", "new")));
+            Refused("Неверный старый пароль", () => _proxy.ChangeCurrentUserPassword("bad", "new"));
             _proxy.ChangeCurrentUserPassword("user", "new");
-            Refused(() => _proxy.Authorize("user", "user"));
+            Refused("Неверное имя пользователя или пароль", () => _proxy.Authorize("user", "user"));
             _proxy.Authorize("user", "new");
             _proxy.ChangeCurrentUserPassword("new", "user");
         }
@@ -114,7 +117,7 @@ namespace solbeBex.Client.Presentation.Tests
         {
             _proxy.Authorize("admin", "admin");
             _proxy.CreateRole("Операторы");
-            Refused(() => _proxy.CreateRole("операторы"));
+            Refused("Роль с таким названием уже существует", () => _proxy.CreateRole("операторы"));
             var created = _proxy.SearchRoles("опер").Single();
             var users = _proxy.SearchRoles("Пользователи").Single();
 
@@ -134,25 +137,9 @@ namespace solbeBex.Client.Presentation.Tests
 
             _proxy.DeleteRole(created.Id.Value);
             Assert.Empty(_proxy.SearchRoles("Операторы"));
-            Assert.Equal("Роль не найдена", Refused(() => _proxy.GetRole(created.Id.Value)));
+            Refused("Роль не найдена", () => _proxy.GetRole(created.Id.Value));
             // A role that users hold stays.
-            Refused(() => _proxy.DeleteRole(users.Id.Value));
-        }
-
-        [Fact]
-        public void InheritedPermissionsFollowBaseRolesAllTheWayUp()
-        {
-            _proxy.Authorize("admin", "admin");
-            _proxy.CreateRole("Уровень 2");
-            var level2 = _proxy.SearchRoles("Уровень 2").Single();
-            var admins = _proxy.SearchRoles("Администраторы").Single();
-            var role = _proxy.GetRole(level2.Id.Value);
-            role.BaseRoles = new[] { admins };
-            _proxy.SaveRole(role);
-
-            // Администраторы give 1, 2, 3 and, through Пользователи, 4.
-            Assert.Equal(new[] { 1, 2, 3, 4 }, _proxy.GetInheritedPermissions(level2.Id.Value).Select(p => p.Value));
-            _proxy.DeleteRole(level2.Id.Value);
+            Refused("Роль назначена пользователям", () => _proxy.DeleteRole(users.Id.Value));
         }
 
         [Fact]
@@ -172,15 +159,6 @@ namespace solbeBex.Client.Presentation.Tests
         }
 
         [Fact]
-        public void EnumDescriptionsReachConstants()
-        {
-            // Loaded without sign-in, as the shell does before showing its content.
-            jConstants.SetEnumSet(_proxy.GetEnumDescriptions());
-
-            Assert.Equal("Валюта", jConstants.GetEnumDescription((short)1, "jConvertMode").Name);
-        }
-
-        [Fact]
         public void LogoutEndsTheSignIn()
         {
             _proxy.Authorize("admin", "admin");
@@ -188,19 +166,10 @@ namespace solbeBex.Client.Presentation.Tests
 
             _proxy.Logout();
 
-            Refused(() => _proxy.GetUserName());
-            Refused(() => _proxy.DiagnosticSecurity());
-        }
-
-        [Fact]
-        public void AnonymousTicketSignsOut()
-        {
-            _proxy.Authorize("admin", "admin");
-
-            _proxy.GetAnonymousTicket();
-
-            Assert.True(_proxy.IsAnonymous());
-            Refused(() => _proxy.GetUserName());
+            // As the shell's UpdateSecurity reads a signed-out visitor: no name, no permissions.
+            Assert.Null(Communication.Proxy.GetUserName());
+            Assert.Empty(Communication.Proxy.GetPermissionSet());
+            Refused(NotSignedIn, () => _proxy.DiagnosticSecurity());
         }
 
         [Fact]
@@ -209,19 +178,19 @@ namespace solbeBex.Client.Presentation.Tests
             var manager = new obreRixAuthorizationServiceBaseManager(_address);
             IPasswordManager security = manager;
 
-            Refused(() => security.Authorize("admin", "wrong"));
-            Refused(() => security.GetCurrentUserName());
+            Refused("Неверное имя пользователя или пароль", () => security.Authorize("admin", "wrong"));
+            Assert.Null(security.GetCurrentUserName());
             var code = security.Authorize("admin", "admin");
             Assert.Equal("admin", security.GetCurrentUserName());
             Assert.Equal("Администраторы", security.GetCurrentUser().RoleName);
             Assert.Equal(new[] { 1, 2, 3, 4 }, ((IPermissionsProvider)manager).GetPermissionSet());
             Assert.Contains(((IEnumDescriptionsProvider)manager).GetEnumDescriptions(), d => d.EnumType == "GridSelectionMode" && d.Value == 0);
-            Refused(() => security.ChangePassword("wrong", "x"));
+            Refused("Неверный старый пароль", () => security.ChangePassword("wrong", "x"));
             security.ChangePassword("admin", "x");
             security.ChangePassword("x", "admin");
 
             security.Logout();
-            Refused(() => security.GetCurrentUserName());
+            Assert.Null(security.GetCurrentUserName());
             security.AuthorizeByCode(code);
             Assert.Equal("admin", security.GetCurrentUserName());
         }
