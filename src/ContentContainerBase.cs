@@ -113,18 +113,17 @@ namespace solbeBex.Client.Presentation
         }
 
         /// <summary>
-        /// The unbinding below reads CurrentContent after the new control has been placed in the
-        /// presenter, so it detaches handlers from the new control, not the old one. Handlers on
-        /// the previous dialog stay attached.
+        /// The unbinding reads CurrentContent before the new control is placed in the presenter,
+        /// so it detaches handlers from the old control.
         /// </summary>
         private void SetCurrentContent(BaseControl.BaseControl control, bool asDialog)
         {
             ParentApplicationContainer.Fade();
             var contentPresenter = TryGetMainContentPresenter();
-            contentPresenter.Content = control;
             // Clears the OK/Cancel presenter on every page change, so a non-dialog page never
             // shows a leftover bar from an earlier dialog.
             UnBindAll();
+            contentPresenter.Content = control;
             if (asDialog)
                 TryBindContent();
         }

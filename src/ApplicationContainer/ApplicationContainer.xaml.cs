@@ -247,18 +247,16 @@ namespace solbeBex.Client.Presentation.ApplicationContainer
         }
 
         /// <summary>
-        /// Removes the ContentPresenter around the dialog. PushDialog adds UserControl wrappers, so
-        /// this relies on the UserControl template holding its content in a ContentPresenter.
+        /// Removes the UserControl wrapper that PushDialog put around the dialog in dialogGrid.
         /// </summary>
         private void PopDialog(DialogControl dialog)
         {
-            ContentPresenter activeDialogPresenter = dialog.FindAncestor<ContentPresenter>();
+            UserControl activeDialogPresenter = dialog.FindAncestor<UserControl>();
             dialogGrid.Children.Remove(activeDialogPresenter);
         }
 
         /// <summary>
-        /// Clears every presenter but leaves _dialogQueue as it is. This also happens when
-        /// CloseAllDialogs calls it.
+        /// Clears every presenter but leaves _dialogQueue as it is; CloseAllDialogs empties it.
         /// </summary>
         private void HideDialog()
         {
@@ -279,6 +277,8 @@ namespace solbeBex.Client.Presentation.ApplicationContainer
 
         public void CloseAllDialogs()
         {
+            if (Dialog != null) UnbindDialog(Dialog);
+            _dialogQueue.Clear();
             HideDialog();
         }
 

@@ -19,7 +19,8 @@ namespace solbeBex.Client.Presentation.ApplicationContainer
         public obreRixAuthorizationServiceBaseManager(string authorizationServiceBaseAddress)
         {
             var endpoint = new EndpointAddress(new Uri(authorizationServiceBaseAddress, UriKind.Absolute));
-           _proxy = new obreRixAuthorizationServiceBaseSyncedChannel(new BasicHttpBinding(BasicHttpSecurityMode.None) { MaxBufferSize = Int32.MaxValue, MaxReceivedMessageSize = Int32.MaxValue }, endpoint);
+            // По https учётные данные идут под защитой транспорта; http остаётся для локального сервиса.
+           _proxy = new obreRixAuthorizationServiceBaseSyncedChannel(new BasicHttpBinding(endpoint.Uri.Scheme == Uri.UriSchemeHttps ? BasicHttpSecurityMode.Transport : BasicHttpSecurityMode.None) { MaxBufferSize = Int32.MaxValue, MaxReceivedMessageSize = Int32.MaxValue }, endpoint);
             
             Authorization.Communication.InitEndPoint(endpoint);
         }

@@ -38,7 +38,8 @@ namespace solbeBex.Client.Presentation.Authorization
                     if (_proxy == null)
                     {
                         // Cookies go between the page and the service as the browser carried them.
-                        var binding = new CustomBinding(new BasicHttpBinding(BasicHttpSecurityMode.None) { MaxBufferSize = Int32.MaxValue, MaxReceivedMessageSize = Int32.MaxValue });
+                        // An https address gets transport security, so sign-in and passwords are encrypted.
+                        var binding = new CustomBinding(new BasicHttpBinding(_endpoint.Uri.Scheme == Uri.UriSchemeHttps ? BasicHttpSecurityMode.Transport : BasicHttpSecurityMode.None) { MaxBufferSize = Int32.MaxValue, MaxReceivedMessageSize = Int32.MaxValue });
                         binding.Elements.Insert(0, new BrowserCookiesBindingElement());
                         _proxy = new obreRixAuthorizationServiceBaseSyncedChannel(binding, _endpoint);
                     }

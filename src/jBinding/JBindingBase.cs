@@ -196,14 +196,16 @@ namespace solbeBex.Client.Presentation.jBinding
 
 		#region Binding To UIElement
 			/// <summary>
-			/// Binding follows the visual tree: Loaded binds and Unloaded kills, and both are
-			/// skipped at design time.
+			/// Binding follows the visual tree: Loaded binds and Unloaded unbinds, and both are
+			/// skipped at design time. Unloading keeps the element and its handlers, so an element
+			/// loaded again (a tab, a new parent) is registered and bound again.
 			/// </summary>
 			void onUiElement_Loaded(object sender, RoutedEventArgs e)
 			{
 				if (UIElement != null)
                 if(!DesignerProperties.GetIsInDesignMode(UIElement))
 				{
+					if (IsAttached && !jValidationBinding.BindControls.ContainsKey(this)) jValidationBinding.BindControls.Add(this, UIElement);
 					Bind();
 				}
 			}
@@ -212,9 +214,17 @@ namespace solbeBex.Client.Presentation.jBinding
 				if(UIElement!=null)
                 if (!DesignerProperties.GetIsInDesignMode(UIElement))
 				{
-					Kill();
+					Unbind();
+					jValidationBinding.BindControls.Remove(this);
+					_baseControl = null;
 				}
 			}
+
+			/// <summary>
+			/// Set by BaseControl.SetjBinding for a binding given to the element through the attached
+			/// property, the one kind that lives in BindControls.
+			/// </summary>
+			internal bool IsAttached;
 		#endregion
 		#region Changing data
 
@@ -447,7 +457,7 @@ namespace solbeBex.Client.Presentation.jBinding
 		/// <summary>
 		/// Subscribes to every object along a dotted path. For "A.B.C", the context is watched for
 		/// "A.B.C", its A for "B.C", and A.B for "C". The intermediate objects are read once, so a
-		/// later replacement of A is not followed.
+		/// later replacement of A is not followed (the old A is still released on unbinding).
 		/// </summary>
 		private void BindPropertyChanged(object currentDataContext, string path)
 		{
@@ -508,6 +518,8 @@ namespace solbeBex.Client.Presentation.jBinding
 			{
 				UnbindPropertyChanged(_currentDataContext, Path);
 			}
+			// An object on the path that was replaced since binding is no longer reached by the path.
+			foreach (var ctx in HandlingContext.Keys.ToArray()) SimpleUnbindPropertyChanged(ctx, null);
 		}
 		/// <summary>
 		/// Maps each watched object to the remainder of the path it was subscribed with. One entry

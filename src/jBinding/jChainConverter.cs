@@ -34,15 +34,13 @@ namespace solbeBex.Client.Presentation.jBinding
         }
 
         /// <summary>
-        /// Backward conversion runs in reverse: this converter first, aiming at the inner chain
-        /// converter's ThisType, then the inner Converter producing targetType.
+        /// Backward conversion runs in reverse: this converter first, aiming at ThisType (the type
+        /// it took from the inner Converter), then the inner Converter producing targetType.
         /// </summary>
         object IValueConverter.ConvertBack(object value, Type targetType, object parameter, System.Globalization.CultureInfo culture)
         {
             if (Converter == null) return ConvertBack(value, targetType, parameter, culture);
-            Type type = null;
-            if (Converter is jChainConverter)
-                type = ((jChainConverter)Converter).ThisType;
+            Type type = ThisType;
             object value2 = ConvertBack(value, type ?? targetType, parameter, culture);
             return Converter.ConvertBack(value2, targetType, parameter, culture);
         }

@@ -16,11 +16,25 @@ namespace solbeBex.Client.Presentation.jBinding
 		public jSecurityBinding(string elementPropertyPath, int? permission):base(elementPropertyPath, null)
 		{
 			Permission = permission;
-			// Subscribes to a static event and nothing shown unsubscribes, so the event keeps this
-			// instance referenced.
-			jSecurity.PermissionChanged+=PermissionChanged;
 		}
 		#endregion
+
+		/// <summary>
+		/// The static event holds the binding (and its element) only while it is bound, so views
+		/// closed for good are let go; the element's next Loaded subscribes again.
+		/// </summary>
+		public override void Bind()
+		{
+			jSecurity.PermissionChanged -= PermissionChanged;
+			jSecurity.PermissionChanged += PermissionChanged;
+			base.Bind();
+		}
+
+		internal override void Unbind()
+		{
+			jSecurity.PermissionChanged -= PermissionChanged;
+			base.Unbind();
+		}
 
 		private void PermissionChanged(object sender, EventArgs e)
 		{

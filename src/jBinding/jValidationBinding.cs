@@ -241,11 +241,11 @@ namespace solbeBex.Client.Presentation.jBinding
                 JustChangedValue = EventArgs.Empty;
             }
 
-            convertedValue = ConvertBack(elementValue);
             try
             {
-                // Any cast or conversion failure becomes the format error code, which ToData
-                // reports as "invalid value".
+                // Any converter, cast or conversion failure becomes the format error code, which
+                // ToData reports as "invalid value".
+                convertedValue = ConvertBack(elementValue);
                 convertedValue = convertedValue.CastOrConvert(SourceType);
             }
             catch (Exception)

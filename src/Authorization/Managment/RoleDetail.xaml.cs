@@ -151,6 +151,8 @@ namespace solbeBex.Client.Presentation.Authorization.Managment
 
 	    public override void OkClicked()
 	    {
+	        // A role that failed to load has nothing to save.
+	        if (Role == null) return;
 	        // Edits in the grids live only in the collections, so they are copied back into the
 	        // Role before it is sent to be saved.
 	        Role.PermissionCash = CurrentPermissions.ToArray();

@@ -12,8 +12,9 @@ namespace solbeBex.Client.Presentation.jBinding.BaseConverters
         {
             // Reference equality comes first, so two nulls or the same instance are equal.
             if(value == EqualsTo) return true;
+            // Null equals only an empty text: a number or enum is never empty.
             if(value==null || EqualsTo==null)
-                return string.IsNullOrEmpty(value as string) == string.IsNullOrEmpty(EqualsTo as string);
+                return string.IsNullOrEmpty(System.Convert.ToString(value)) == string.IsNullOrEmpty(System.Convert.ToString(EqualsTo));
 
             // Otherwise values are compared by their text, so 5 and "5" are equal.
             bool val = value.ToString()==EqualsTo.ToString();
