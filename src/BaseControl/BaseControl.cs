@@ -347,10 +347,18 @@ namespace solbeBex.Client.Presentation.BaseControl
 
         #region BindingImplementation
 
+        /// <summary>
+        /// A cleared or replaced binding (each binding of a collection) is killed, so it no longer
+        /// validates the element.
+        /// </summary>
         private static void jBindingChanged(DependencyObject dependencyObject,
                                             DependencyPropertyChangedEventArgs dependencyPropertyChangedEventArgs)
         {
-            SetjBinding((FrameworkElement)dependencyObject, (JBindingBase)dependencyPropertyChangedEventArgs.NewValue);
+            var oldBinding = dependencyPropertyChangedEventArgs.OldValue as JBindingBase;
+            if (oldBinding is jBindingCollection) foreach (var binding in ((jBindingCollection)oldBinding).Bindings) binding.Kill();
+            else if (oldBinding != null) oldBinding.Kill();
+            if (dependencyPropertyChangedEventArgs.NewValue != null)
+                SetjBinding((FrameworkElement)dependencyObject, (JBindingBase)dependencyPropertyChangedEventArgs.NewValue);
         }
 
         /// <summary>
@@ -373,6 +381,7 @@ namespace solbeBex.Client.Presentation.BaseControl
                 // Add on a dictionary-like map throws if the same binding instance is registered
                 // twice.
                 jValidationBinding.BindControls.Add(bindingBase, element);
+                bindingBase.IsAttached = true;
                 bindingBase.UIElement = element;
             }
         }

@@ -31,8 +31,7 @@ namespace solbeBex.Client.Presentation.BaseControl
             //Нужно для перезагрузки данных после F5
             Loaded += DataUserControl_Loaded;
             KeyUp += OnKeyUp;
-            // Once set, this flag is never cleared, so every later DoWork call on this control
-            // returns without running its task.
+            // While the control is off screen its tasks are dropped; Loaded clears the flag.
             Unloaded += (sender, args) => isUnloaded = true;
         }
 
@@ -88,9 +87,10 @@ namespace solbeBex.Client.Presentation.BaseControl
         /// </summary>
         void DataUserControl_Loaded(object sender, RoutedEventArgs e)
         {
+            isUnloaded = false;
             InitDefaultButtons();
-            // Default buttons are wired on every Loaded event, but data is loaded only on the
-            // first.
+            // Default buttons are wired again on every Loaded event (each handler once), but data
+            // is loaded only on the first.
             if (!isLoaded)
             {
                 LoadInitialData();
@@ -263,8 +263,16 @@ namespace solbeBex.Client.Presentation.BaseControl
             var cancelButton = (ButtonBase)FindName(CancelButtonName);
             if (cancelButton != null)
                 if (cancelButton.Visibility == Visibility.Visible && cancelButton.IsEnabled)
-                    cancelButton.Click += (sender, args) => CancelButtonClicked();
+                {
+                    cancelButton.Click -= DefaultCancelButton_Click;
+                    cancelButton.Click += DefaultCancelButton_Click;
+                }
 
+        }
+
+        private void DefaultCancelButton_Click(object sender, RoutedEventArgs args)
+        {
+            CancelButtonClicked();
         }
 
         /// <summary>
@@ -275,8 +283,16 @@ namespace solbeBex.Client.Presentation.BaseControl
             var acceptButton = (ButtonBase)FindName(AcceptButtonName);
             if (acceptButton != null)
                 if (acceptButton.Visibility == Visibility.Visible && acceptButton.IsEnabled)
-                    acceptButton.Click += (sender, args) => AcceptButtonClicked();
+                {
+                    acceptButton.Click -= DefaultAcceptButton_Click;
+                    acceptButton.Click += DefaultAcceptButton_Click;
+                }
 
+        }
+
+        private void DefaultAcceptButton_Click(object sender, RoutedEventArgs args)
+        {
+            AcceptButtonClicked();
         }
 
 
@@ -506,8 +522,8 @@ namespace solbeBex.Client.Presentation.BaseControl
         public void DoWorkOnSingle<TDomainService, TResult>(string screenText, Func<TDomainService, EntityQuery<TResult>> query, Action<bool, TResult> onCompleted, 
             TDomainService domainService = default(TDomainService)) where TDomainService : DomainContext, new() where TResult : Entity
         {
-            // Single() throws if the query returns zero entities or more than one.
-            DoWorkOnQuery(screenText, query, (b, results) => onCompleted.Invoke(b,!b?results.Single():default(TResult)),domainService);
+            // Zero entities or more than one are reported as a failure, with no entity.
+            DoWorkOnQuery(screenText, query, (b, results) => onCompleted.Invoke(b || results.Count() != 1, !b && results.Count() == 1 ? results.Single() : default(TResult)),domainService);
         }
     }
 }

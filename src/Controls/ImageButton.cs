@@ -32,8 +32,9 @@ namespace solbeBex.Client.Presentation.Controls
             }
             set
             {
-                // Any failure, including a missing PART_image before the template exists, is
-                // swallowed, so the setting is silently lost.
+                // Kept for OnApplyTemplate: before the template exists PART_image is missing, and
+                // that failure is swallowed here.
+                _fillSpace = value;
                 try
                 {
                     ((Image)GetTemplateChild("PART_image")).Stretch = value ? Stretch.Fill : Stretch.None;
@@ -42,6 +43,14 @@ namespace solbeBex.Client.Presentation.Controls
                 {
                 }
             }
+        }
+
+        private bool? _fillSpace;
+
+        public override void OnApplyTemplate()
+        {
+            base.OnApplyTemplate();
+            if (_fillSpace.HasValue) FillSpace = _fillSpace.Value;
         }
 
         private void SetSmaller(FrameworkElement sender)
@@ -63,13 +72,13 @@ namespace solbeBex.Client.Presentation.Controls
 
         protected override void OnMouseEnter(MouseEventArgs e)
         {
-            // The base handler is not called, so anything else hooked into OnMouseEnter is
-            // skipped.
+            base.OnMouseEnter(e);
             SetBigger(this);
         }
 
         protected override void OnMouseLeave(MouseEventArgs e)
         {
+            base.OnMouseLeave(e);
             SetSmaller(this);
         }
     }

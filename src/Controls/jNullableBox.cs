@@ -15,8 +15,11 @@ namespace solbeBex.Client.Presentation.Controls {
             DefaultStyleKey = typeof(jNullableBox);
             IsTabStop = false;
             // Template parts exist only after the template is applied, so the button is looked up
-            // on Loaded rather than in the constructor.
-            Loaded += (sender, args) => {
+            // on Loaded rather than in the constructor; only the first Loaded, so a box loaded
+            // again keeps one Click handler and the margin it took.
+            RoutedEventHandler onLoaded = null;
+            onLoaded = (sender, args) => {
+                Loaded -= onLoaded;
                 var b = GetTemplateChild("PART_deleteButton") as DeleteButton;
                 if (b != null) b.Click += (o, eventArgs) => NullaleIt();
                 // Moves the content's margin onto the box so the delete button sits inside the
@@ -26,6 +29,7 @@ namespace solbeBex.Client.Presentation.Controls {
                     ((FrameworkElement)Content).Margin = new Thickness(0);
                 }
             };
+            Loaded += onLoaded;
         }
 
         private EventHandler eh;

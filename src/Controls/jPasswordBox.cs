@@ -1,3 +1,4 @@
+using System.Linq;
 using System.Windows;
 using System.Windows.Controls;
 using System.Windows.Input;
@@ -32,6 +33,9 @@ namespace solbeBex.Client.Presentation.Controls {
     void PasswordBox_TextChanged(object sender, TextChangedEventArgs e) {
       if (!isSettingText) {
         int selectionStart = 0;
+        // Masked characters that are gone were replaced by what was typed (a selection typed
+        // over), so they leave the password where the typed text starts.
+        int replaced = password.Length - Text.Count(ch => ch == '*');
         // Any character that is not an asterisk is treated as newly typed and inserted at its
         // position; typing an asterisk is indistinguishable from a masked character.
         for (int i = 0; i < Text.Length; i++) {
@@ -39,6 +43,10 @@ namespace solbeBex.Client.Presentation.Controls {
           if (c == '*') {
             selectionStart++;
           } else {
+            if (replaced > 0) {
+              password = password.Remove(selectionStart, replaced);
+              replaced = 0;
+            }
             password = password.Insert(selectionStart, c.ToString());
             selectionStart++;
           }

@@ -43,7 +43,7 @@ namespace solbeBex.Client.Presentation.BaseControl.Selection
                 object[] array = grid.GetSelectedRows();
                 // With nothing selected, OK only refreshes the error text and leaves the dialog
                 // open.
-                if (array.Length == 0)
+                if (array == null || array.Length == 0)
                 {
                     UpdateHasSelection();
                     return;
@@ -66,26 +66,35 @@ namespace solbeBex.Client.Presentation.BaseControl.Selection
 
 
         /// <summary>
-        /// Each call adds the handlers again, so setting SelectionMode more than once doubles them.
+        /// Each handler is attached once, however often SelectionMode is set.
         /// </summary>
         protected void BindGrid()
         {
             ISelectableGrid grid = TryGetSelectableGrid();
-            grid.SelectionChanged += (sender, args) => UpdateHasSelection();
-            grid.RowSelected += (sender, args) =>
-            {
-                switch (SelectionMode)
-                {
-                    case GridSelectionMode.MultiRow:
-                        InvokeMultiDataSelected(new object[] { args.RowObject });
-                        break;
-                    case GridSelectionMode.SingleRow:
-                    default:
-                        InvokeDataSelected(args.RowObject);
-                        break;
-                }
-            };
+            grid.SelectionChanged -= Grid_SelectionChanged;
+            grid.SelectionChanged += Grid_SelectionChanged;
+            grid.RowSelected -= Grid_RowSelected;
+            grid.RowSelected += Grid_RowSelected;
             UpdateHasSelection();
+        }
+
+        private void Grid_SelectionChanged(object sender, System.EventArgs args)
+        {
+            UpdateHasSelection();
+        }
+
+        private void Grid_RowSelected(object sender, RowSelectedEventArgs args)
+        {
+            switch (SelectionMode)
+            {
+                case GridSelectionMode.MultiRow:
+                    InvokeMultiDataSelected(new object[] { args.RowObject });
+                    break;
+                case GridSelectionMode.SingleRow:
+                default:
+                    InvokeDataSelected(args.RowObject);
+                    break;
+            }
         }
         
 

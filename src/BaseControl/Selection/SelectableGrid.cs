@@ -122,18 +122,25 @@ namespace solbeBex.Client.Presentation.BaseControl.Selection
         void OnMultiSelectColumnOnRowUnselected(object o1, RowSelectedEventArgs rowSelectedEventArgs)
         {
             // Raises SelectionChanged only when the set really changes, so repeated unticks stay
-            // silent.
-            if (SelectedRows.Contains(rowSelectedEventArgs.RowObject))
+            // silent. The stored row is the one the checkbox matched, a reloaded copy's old entry too.
+            var stored = FindSelectedRow(rowSelectedEventArgs.RowObject);
+            if (stored != null)
             {
-                SelectedRows.Remove(rowSelectedEventArgs.RowObject);
+                SelectedRows.Remove(stored);
                 InvokeSelectionChanged(EventArgs.Empty);
             }
         }
 
+        private object FindSelectedRow(object row)
+        {
+            return SelectedRows.FirstOrDefault(sr => sr == row || (IsObjectsEquals != null && IsObjectsEquals.Invoke(sr, row)));
+        }
+
         void OnMultiSelectColumnOnRowSelected(object sender1, RowSelectedEventArgs selectedEventArgs)
         {
-            // Duplicate ticks are ignored so each item is stored once.
-            if (!SelectedRows.Contains(selectedEventArgs.RowObject))
+            // Duplicate ticks, a reloaded copy of a ticked item among them, are ignored so each
+            // item is stored once.
+            if (FindSelectedRow(selectedEventArgs.RowObject) == null)
             {
                 SelectedRows.Add(selectedEventArgs.RowObject);
                 InvokeSelectionChanged(EventArgs.Empty);

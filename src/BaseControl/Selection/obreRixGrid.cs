@@ -201,19 +201,25 @@ namespace solbeBex.Client.Presentation.BaseControl.Selection {
         }
 
         /// <summary>
-        /// These Contains checks use default equality, not IsObjectsEquals. SelectionChanged is
-        /// raised only when the set really changes, so a duplicate select or unselect raises
-        /// nothing.
+        /// A row is found among the checked ones as the checkbox shows it: by reference or, when
+        /// set, by IsObjectsEquals, so a reloaded copy unchecks its old entry and is never stored
+        /// twice. SelectionChanged is raised only when the set really changes, so a duplicate
+        /// select or unselect raises nothing.
         /// </summary>
         private void OnMultiSelectColumnOnRowUnselected(object o1, RowSelectedEventArgs rowSelectedEventArgs) {
-            if (SelectedRows.Contains(rowSelectedEventArgs.RowObject)) {
-                SelectedRows.Remove(rowSelectedEventArgs.RowObject);
+            var stored = FindSelectedRow(rowSelectedEventArgs.RowObject);
+            if (stored != null) {
+                SelectedRows.Remove(stored);
                 InvokeSelectionChanged(EventArgs.Empty);
             }
         }
 
+        private object FindSelectedRow(object row) {
+            return SelectedRows.FirstOrDefault(sr => sr == row || IsObjectsEquals != null && IsObjectsEquals(sr, row));
+        }
+
         private void OnMultiSelectColumnOnRowSelected(object sender1, RowSelectedEventArgs selectedEventArgs) {
-            if (!SelectedRows.Contains(selectedEventArgs.RowObject)) {
+            if (FindSelectedRow(selectedEventArgs.RowObject) == null) {
                 SelectedRows.Add(selectedEventArgs.RowObject);
                 InvokeSelectionChanged(EventArgs.Empty);
             }

@@ -30,10 +30,10 @@ namespace solbeBex.Client.Presentation.BaseControl.Validation
             {
 
                 // Rebinding happens only after load; before that OnLoaded picks up whatever name
-                // or control was set.
-                if (isLoaded) UnbindToBaseControl(FindName(_baseControlName) as BaseControl);
+                // or control was set. An explicit BaseControl wins over the name.
+                if (isLoaded && BaseControl == null) UnbindToBaseControl(FindName(_baseControlName) as BaseControl);
                 _baseControlName = value;
-                if (isLoaded) BindToBaseControl(FindName(_baseControlName) as BaseControl);
+                if (isLoaded && BaseControl == null) BindToBaseControl(FindName(_baseControlName) as BaseControl);
           
             }
         }
@@ -83,9 +83,8 @@ namespace solbeBex.Client.Presentation.BaseControl.Validation
                 // Removing a new delegate works because delegates to the same method on the same
                 // instance compare equal.
                 baseControl.FirstErrorChanged -= new EventHandler(FirstErrorChanged);
-                // This still shows the old control's current error after unbinding; the following
-                // bind overwrites it when the new control is not null.
-                UpdateError(baseControl);
+                // The old control's error goes; the following bind shows the new control's.
+                txt.Text = null;
             }
         }
 
