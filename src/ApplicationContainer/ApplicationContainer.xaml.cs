@@ -46,7 +46,7 @@ namespace solbeBex.Client.Presentation.ApplicationContainer
         {
             InitializeComponent();
 
-            ConstructorCall();
+            SetCurrent();
 
             this.Resources.MergedDictionaries.Add(new ResourceDictionary { Source = SLWPFSelector.CompileResourceString(@"CommonDictionary.xaml") });
             this.Resources.MergedDictionaries.Add(new ResourceDictionary { Source = SLWPFSelector.CompileResourceString("DefaultVisualStyle.xaml") });
@@ -403,13 +403,13 @@ namespace solbeBex.Client.Presentation.ApplicationContainer
         /// <summary>
         /// Ok and Cancel both throw when no dialog is on screen.
         /// </summary>
-        void dialogOk_Clicked(object sender, EventArgs e1)
+        void dialogOk_Clicked(object sender, EventArgs e)
         {
             if (Dialog != null) Dialog.OkClicked();
             else throw new InvalidOperationException("Нажали ok, но не было диалога");
         }
 
-        void dialogCancel_Clicked(object sender, EventArgs e1)
+        void dialogCancel_Clicked(object sender, EventArgs e)
         {
             CloseCurrentDialog();
         }
@@ -510,7 +510,7 @@ namespace solbeBex.Client.Presentation.ApplicationContainer
             }
         }
 
-        private void ConstructorCall()
+        private void SetCurrent()
         {
             ApplicationContainer.Current = this;
         }

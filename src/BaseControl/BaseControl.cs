@@ -45,7 +45,7 @@ namespace solbeBex.Client.Presentation.BaseControl
             Unloaded += (o, eventArgs) => KillAllBindings();
             // LayoutUpdated fires many times; focus is tried on the first one only, by which point
             // child controls exist and can take focus.
-            LayoutUpdated += (sender1, args1) =>
+            LayoutUpdated += (sender, args) =>
                             {
 
                                 if (!_focused)

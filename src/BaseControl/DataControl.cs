@@ -301,7 +301,7 @@ namespace solbeBex.Client.Presentation.BaseControl
         /// </summary>
         public void DoWork(MutliWorkEventHandler doWorkEventHandler, RunWorkerCompletedEventHandler runWorkerCompletedEventHandler, params object[] initialData)
         {
-            DoWork((string)null, doWorkEventHandler, runWorkerCompletedEventHandler, initialData);
+            DoWork(null, doWorkEventHandler, runWorkerCompletedEventHandler, initialData);
         }
 
         /// <summary>

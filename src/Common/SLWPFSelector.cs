@@ -16,7 +16,7 @@ namespace solbeBex.Client.Presentation.Common
         /// Placed into the assembly name in CompileResourceString; while it is empty the name stays
         /// unchanged.
         /// </summary>
-        private const string DirtyHack = "";
+        private const string AssemblyNameSuffix = "";
 
         public static ResourceDictionary LoadVisualResource()
         {
@@ -32,8 +32,7 @@ namespace solbeBex.Client.Presentation.Common
         /// </summary>
         public static FrameworkElement GetFocusedElement(this Control control)
         {
-            var focmg = Keyboard.FocusedElement;
-            return focmg as FrameworkElement;
+            return Keyboard.FocusedElement as FrameworkElement;
         }
 
         /// <summary>
@@ -80,7 +79,7 @@ namespace solbeBex.Client.Presentation.Common
         /// </summary>
         public static Uri CompileResourceString(string relativeUri)
         {
-            return new Uri(string.Format("/solbeBex.Client.Presentation{0};component/{1}", DirtyHack, relativeUri), UriKind.Relative);
+            return new Uri(string.Format("/solbeBex.Client.Presentation{0};component/{1}", AssemblyNameSuffix, relativeUri), UriKind.Relative);
         }
 
         /// <summary>

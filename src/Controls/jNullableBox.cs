@@ -61,22 +61,22 @@ namespace solbeBex.Client.Presentation.Controls {
         /// </summary>
         public event EventHandler Nullale {
             add {
-                EventHandler eventHandler;
-                EventHandler value2 = eh;
+                EventHandler current;
+                EventHandler found = eh;
                 do {
-                    eventHandler = value2;
-                    var value3 = (EventHandler)Delegate.Combine(eventHandler, value);
-                    value2 = System.Threading.Interlocked.CompareExchange(ref eh, value3, eventHandler);
-                } while (value2 != eventHandler);
+                    current = found;
+                    var combined = (EventHandler)Delegate.Combine(current, value);
+                    found = System.Threading.Interlocked.CompareExchange(ref eh, combined, current);
+                } while (found != current);
             }
             remove {
-                EventHandler eventHandler;
-                EventHandler value2 = eh;
+                EventHandler current;
+                EventHandler found = eh;
                 do {
-                    eventHandler = value2;
-                    var value3 = (EventHandler)Delegate.Remove(eventHandler, value);
-                    value2 = System.Threading.Interlocked.CompareExchange(ref eh, value3, eventHandler);
-                } while (value2 != eventHandler);
+                    current = found;
+                    var remaining = (EventHandler)Delegate.Remove(current, value);
+                    found = System.Threading.Interlocked.CompareExchange(ref eh, remaining, current);
+                } while (found != current);
             }
         }
 

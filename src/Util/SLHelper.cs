@@ -19,25 +19,21 @@ namespace solbeBex.Client.Presentation.Util
                 string[] namevalue = item.Split(new[] { '=' });
                 if (namevalue.Length == 2)
                 {
-                    if (namevalue[0].ToString().Trim() == key)
+                    if (namevalue[0].Trim() == key)
                     {
                         // The value is a '|'-separated list of decimal bytes, decoded as UTF-8
                         // text; empty pieces, such as from a trailing '|', are ignored. A piece
                         // outside 0..255 or not numeric makes byte.Parse throw.
-                        string chrs = namevalue[1];
-                        List<byte> bl = new List<byte>();
-                        foreach (string s in chrs.Split(new[] { '|' }))
+                        List<byte> bytes = new List<byte>();
+                        foreach (string s in namevalue[1].Split(new[] { '|' }))
                         {
-                            string ptr = s.Replace("|", "");
-                            if (ptr != String.Empty)
+                            if (s != String.Empty)
                             {
-                                byte num = byte.Parse(ptr);
-                                bl.Add(num);
+                                bytes.Add(byte.Parse(s));
                             }
                         }
-                        var array = bl.ToArray();
-                        var val = System.Text.Encoding.UTF8.GetString(array, 0, array.Length);
-                        return val;
+                        var array = bytes.ToArray();
+                        return System.Text.Encoding.UTF8.GetString(array, 0, array.Length);
                     }
                 }
             }

@@ -40,9 +40,8 @@ namespace solbeBex.Client.Presentation.jBinding
         object IValueConverter.ConvertBack(object value, Type targetType, object parameter, System.Globalization.CultureInfo culture)
         {
             if (Converter == null) return ConvertBack(value, targetType, parameter, culture);
-            Type type = ThisType;
-            object value2 = ConvertBack(value, type ?? targetType, parameter, culture);
-            return Converter.ConvertBack(value2, targetType, parameter, culture);
+            object intermediate = ConvertBack(value, ThisType ?? targetType, parameter, culture);
+            return Converter.ConvertBack(intermediate, targetType, parameter, culture);
         }
     }
 }

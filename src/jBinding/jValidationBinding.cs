@@ -51,14 +51,7 @@ namespace solbeBex.Client.Presentation.jBinding
             NotifyOnIDataErrorException = true;
             ShowError = true;
             ErrorBorderBrush = new SolidColorBrush(Colors.Red);
-            // Warning borders use opaque orange (255, 165, 0).
-            WarningBorderBrush = new SolidColorBrush(new Color
-            {
-                R = 255,
-                G = 165,
-                B = 0,
-                A = 255
-            });
+            WarningBorderBrush = new SolidColorBrush(Colors.Orange);
         }
 
         #region Static properties and fields
@@ -188,10 +181,9 @@ namespace solbeBex.Client.Presentation.jBinding
                     : ex as jValidationException);
                 if (exception != null)
                 {
-                    var vex = exception;
                     // Если установлен флаг, то сразу же бросаем ошибку в этот контрол, 
                     // в противном случае учавствуем в ручном биндинге
-                    if (NotifyOnSetterValidationException) _lastError = vex;
+                    if (NotifyOnSetterValidationException) _lastError = exception;
                     else throw;
                 }
                 else if (ex.InnerException is SomethingInvalidException)
@@ -675,8 +667,7 @@ namespace solbeBex.Client.Presentation.jBinding
             var bc = uiElement.FindAncestor<BaseControl.BaseControl>();
             if (bc != null)
             {
-                var myBc = bc;
-                myBc.BindToElementError(this);
+                bc.BindToElementError(this);
             }
             base.Bind();
             ProcessErrors();
@@ -688,8 +679,7 @@ namespace solbeBex.Client.Presentation.jBinding
             var bc = uiElement.FindAncestor<BaseControl.BaseControl>();
             if (bc != null)
             {
-                var myBc = bc;
-                myBc.UnBindToElementError(this);
+                bc.UnBindToElementError(this);
             }
 
             // Clears the stored error, so ProcessErrors clears whatever is shown unless data

@@ -84,7 +84,7 @@ namespace solbeBex.Client.Presentation.BaseControl.Selection
             // Only validation bindings whose data context is the unloading row's item and whose
             // element sits inside this grid are killed; bindings of other grids sharing the item
             // stay.
-            var bindings = jValidationBinding.BindControls.Where(b => b.Key.CurrentDataContext == ((FrameworkElement)dataGridRowEventArgs.Row).DataContext).Where(b => b.Key.UIElement != null && UIHelper.IsImplicitParent(b.Key.UIElement, this)).ToArray();
+            var bindings = jValidationBinding.BindControls.Where(b => b.Key.CurrentDataContext == dataGridRowEventArgs.Row.DataContext).Where(b => b.Key.UIElement != null && UIHelper.IsImplicitParent(b.Key.UIElement, this)).ToArray();
 
             foreach (var binding in bindings)
             {
@@ -96,9 +96,9 @@ namespace solbeBex.Client.Presentation.BaseControl.Selection
         /// Checkbox cells are recycled as rows scroll, so each load re-reads its tick state from
         /// SelectedRows instead of keeping the old value.
         /// </summary>
-        private void OnMultiSelectColumnOnCheckBoxLoaded(object sender2, EventArgs args1)
+        private void OnMultiSelectColumnOnCheckBoxLoaded(object sender, EventArgs e)
         {
-            var checkBox = sender2 as CheckBox;
+            var checkBox = sender as CheckBox;
 
             if (checkBox != null)
             {
@@ -106,9 +106,9 @@ namespace solbeBex.Client.Presentation.BaseControl.Selection
 
                 // Matches by reference or, when set, by IsObjectsEquals, so a reloaded copy of a
                 // ticked item shows as ticked; SingleOrDefault throws if two stored rows match.
-                var fistOrDefault = SelectedRows.SingleOrDefault(sr => sr == dataCont || (IsObjectsEquals != null && IsObjectsEquals.Invoke(sr, dataCont)));
+                var foundElement = SelectedRows.SingleOrDefault(sr => sr == dataCont || (IsObjectsEquals != null && IsObjectsEquals.Invoke(sr, dataCont)));
 
-                if (fistOrDefault != null)
+                if (foundElement != null)
                 {
                     checkBox.IsChecked = true;
                 }
@@ -119,7 +119,7 @@ namespace solbeBex.Client.Presentation.BaseControl.Selection
             }
         }
 
-        void OnMultiSelectColumnOnRowUnselected(object o1, RowSelectedEventArgs rowSelectedEventArgs)
+        void OnMultiSelectColumnOnRowUnselected(object sender, RowSelectedEventArgs rowSelectedEventArgs)
         {
             // Raises SelectionChanged only when the set really changes, so repeated unticks stay
             // silent. The stored row is the one the checkbox matched, a reloaded copy's old entry too.
@@ -136,7 +136,7 @@ namespace solbeBex.Client.Presentation.BaseControl.Selection
             return SelectedRows.FirstOrDefault(sr => sr == row || (IsObjectsEquals != null && IsObjectsEquals.Invoke(sr, row)));
         }
 
-        void OnMultiSelectColumnOnRowSelected(object sender1, RowSelectedEventArgs selectedEventArgs)
+        void OnMultiSelectColumnOnRowSelected(object sender, RowSelectedEventArgs selectedEventArgs)
         {
             // Duplicate ticks, a reloaded copy of a ticked item among them, are ignored so each
             // item is stored once.

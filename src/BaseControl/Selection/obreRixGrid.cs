@@ -97,7 +97,6 @@ namespace solbeBex.Client.Presentation.BaseControl.Selection {
         protected override void OnKeyDown(KeyEventArgs e) {
             if (e.Key == Key.Enter) {
                 if (SelectionMode == GridSelectionMode.SingleRow) {
-                    object[] selectedRows = GetSelectedRows();
                     e.Handled = true;
                 }
             }
@@ -184,8 +183,8 @@ namespace solbeBex.Client.Presentation.BaseControl.Selection {
         /// the right check. With IsObjectsEquals set, a reloaded copy of an item still matches.
         /// SingleOrDefault throws if more than one stored row matches.
         /// </summary>
-        private void OnMultiSelectColumnOnCheckBoxLoaded(object sender2, EventArgs args1) {
-            var box = sender2 as CheckBox;
+        private void OnMultiSelectColumnOnCheckBoxLoaded(object sender, EventArgs e) {
+            var box = sender as CheckBox;
             if (box != null) {
                 object dataCont = box.DataContext;
 
@@ -206,7 +205,7 @@ namespace solbeBex.Client.Presentation.BaseControl.Selection {
         /// twice. SelectionChanged is raised only when the set really changes, so a duplicate
         /// select or unselect raises nothing.
         /// </summary>
-        private void OnMultiSelectColumnOnRowUnselected(object o1, RowSelectedEventArgs rowSelectedEventArgs) {
+        private void OnMultiSelectColumnOnRowUnselected(object sender, RowSelectedEventArgs rowSelectedEventArgs) {
             var stored = FindSelectedRow(rowSelectedEventArgs.RowObject);
             if (stored != null) {
                 SelectedRows.Remove(stored);
@@ -218,7 +217,7 @@ namespace solbeBex.Client.Presentation.BaseControl.Selection {
             return SelectedRows.FirstOrDefault(sr => sr == row || IsObjectsEquals != null && IsObjectsEquals(sr, row));
         }
 
-        private void OnMultiSelectColumnOnRowSelected(object sender1, RowSelectedEventArgs selectedEventArgs) {
+        private void OnMultiSelectColumnOnRowSelected(object sender, RowSelectedEventArgs selectedEventArgs) {
             if (FindSelectedRow(selectedEventArgs.RowObject) == null) {
                 SelectedRows.Add(selectedEventArgs.RowObject);
                 InvokeSelectionChanged(EventArgs.Empty);
