@@ -218,8 +218,7 @@ namespace solbeBex.Client.Presentation
                 var contentPresenter = GetOkCancelControlContentPresenter();
                 if (contentPresenter != null)
                 {
-                    var control = contentPresenter.Content as OkCancelControl;
-                    return control;
+                    return contentPresenter.Content as OkCancelControl;
                 }
                 return null;
             }

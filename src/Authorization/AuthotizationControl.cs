@@ -69,8 +69,7 @@ namespace solbeBex.Client.Presentation.Authorization
                 using (var s = isoStore.OpenFile(_rememberFileName, System.IO.FileMode.Open)) {
                     var bytes = new byte[s.Length];
                     s.Read(bytes, 0, (int)s.Length);
-                    var value = new Guid(bytes);
-                    return value;
+                    return new Guid(bytes);
                 }
             }
         }

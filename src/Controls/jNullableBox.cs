@@ -40,7 +40,7 @@ namespace solbeBex.Client.Presentation.Controls {
             } else {
                 // Each control type is cleared independently; content matching none of them is
                 // left untouched.
-                SLWPFSelectorNullale();
+                NullaleDates();
                 if (Combo != null) {
                     // -1 removes the selection.
                     Combo.SelectedIndex = -1;
@@ -116,7 +116,7 @@ namespace solbeBex.Client.Presentation.Controls {
             }
         }
 
-        private void SLWPFSelectorNullale() {
+        private void NullaleDates() {
             // Calendar and date picker both accept a null selected date, which clears them.
             if (Calendar != null) {
                 Calendar.SelectedDate = null;

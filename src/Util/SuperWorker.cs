@@ -116,15 +116,12 @@ namespace solbeBex.Client.Presentation.Util
             }
             // The result is repackaged with the same completion handler and splash flag, so the
             // UI-thread step needs nothing from the original params.
-            var wp = new WorkerParams(args.Result,
+            e.Result = new WorkerParams(args.Result,
                                       null,
                                       par.RunWorkerCompletedEventHandler, null,par.dontShowSplash)
                          {
                              ServerException = exception
                          };
-
-
-            e.Result = wp;
         }
 
         /// <summary>

@@ -32,8 +32,7 @@ namespace solbeBex.Client.Presentation.jBinding
         {
             if (MultiConverter == null) throw new NotImplementedException("Необходимо указать MultiConverter");
             var values = Bindings.Select(b => b.GetValueForTarget()).ToArray();
-            var res = MultiConverter.Convert(values);
-            return res;
+            return MultiConverter.Convert(values);
         }
 
         internal override void Unbind()
