@@ -139,12 +139,12 @@ namespace solbeBex.Client.Presentation.BaseControl
         public void Bind()
         {
             //Удаление устаревших.
-            foreach (var kvp in GetjBindingByParentIsThis().ToArray())
+            foreach (var binding in GetjBindingByParentIsThis().ToArray())
             {
                 // Entries whose element is no longer under this control in the visual tree are
                 // dropped before rebinding.
-                if (!kvp.UIElement.IsImplicitParent(this, true))
-                    jValidationBinding.BindControls.Remove(kvp);
+                if (!binding.UIElement.IsImplicitParent(this, true))
+                    jValidationBinding.BindControls.Remove(binding);
             }
 
             foreach (JBindingBase binding in GetjBindingByParentIsThis())
@@ -158,10 +158,10 @@ namespace solbeBex.Client.Presentation.BaseControl
         public void Bind(string bindingGroupName)
         {
             //Удаление устаревших.
-            foreach (var kvp in GetjBindingByParentIsThisAndBindingGroup(bindingGroupName).ToArray())
+            foreach (var binding in GetjBindingByParentIsThisAndBindingGroup(bindingGroupName).ToArray())
             {
-                if (!kvp.UIElement.IsImplicitParent(this, true))
-                    jValidationBinding.BindControls.Remove(kvp);
+                if (!binding.UIElement.IsImplicitParent(this, true))
+                    jValidationBinding.BindControls.Remove(binding);
             }
 
             foreach (JBindingBase binding in GetjBindingByParentIsThisAndBindingGroup(bindingGroupName))
