@@ -23,17 +23,17 @@ namespace solbeBex.Client.Presentation.Authorization
             dialog.ShowDialog(
                 (object o, object oldPwd) =>
                     {
-                        var dialog2 = new jAskForStringBox("Введите новый пароль:");
-                        dialog2.ShowDialog(
+                        var newPwdDialog = new jAskForStringBox("Введите новый пароль:");
+                        newPwdDialog.ShowDialog(
                             (object sender1, object newPwd) =>
                                 {
-                                    var dialog3 = new jAskForStringBox("Повторите новый пароль:");
-                                    dialog3.ShowDialog(
-                                        (object o1, object newPwd2) =>
+                                    var repeatPwdDialog = new jAskForStringBox("Повторите новый пароль:");
+                                    repeatPwdDialog.ShowDialog(
+                                        (object o1, object repeatedPwd) =>
                                             {
                                                 // ToString throws if a dialog returns null as its
                                                 // result.
-                                                if (newPwd.ToString() != newPwd2.ToString())
+                                                if (newPwd.ToString() != repeatedPwd.ToString())
                                                 {
                                                     ErrorBox.ShowDialog("Новый пароль и его повторный ввод не совпадают, пожалуйста повторите ввод");
                                                 }else DoWork("Смена пароля...",

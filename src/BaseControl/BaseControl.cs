@@ -369,8 +369,8 @@ namespace solbeBex.Client.Presentation.BaseControl
         {
             if (bindingBase is jBindingCollection)
             {
-                var bc = (jBindingCollection)bindingBase;
-                foreach (jReadOnlyBinding binding in bc.Bindings)
+                var collection = (jBindingCollection)bindingBase;
+                foreach (jReadOnlyBinding binding in collection.Bindings)
                 {
                     if (binding is jBindingCollection) throw new InvalidOperationException("jBindingCollection не может содержать другую коллекцию jBindingBase");
                     SetjBinding(element, binding);
